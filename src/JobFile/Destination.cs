@@ -274,7 +274,7 @@ namespace JobFile
 				node.SetAttributeString("", "Filename", FileName);
 			// Roll time and size are written for RealMedia, 3GPP, MP4 and ISMA outputs; hint track
 			// and progressive download flags are written for all of these except RealMedia.
-			if (outputType == Output.OutputTypeEnum.REALMEDIA ||
+			if (outputType == Output.OutputTypeEnum.RA_RV ||
 				outputType == Output.OutputTypeEnum.THREEGPP_R5 ||
 				outputType == Output.OutputTypeEnum.THREEGPP_R6 ||
 				outputType == Output.OutputTypeEnum.MP4 ||

@@ -87,7 +87,7 @@ namespace JobFile
 		/// <param name="node">The XmlNode which contains the serialization of the
 		/// variables in this class.</param>
 		/// <returns>A boolean indicating successful deserialization.</returns>
-		override public bool DeserializeFromTree(System.Xml.XmlNode node)
+		override public bool DeserializeFromTree(XmlNode node)
 		{
 			if (!base.DeserializeFromTree(node))
 				return false;
@@ -114,7 +114,7 @@ namespace JobFile
 		/// <param name="format">The version of serialization to use.</param>
 		/// <returns>The serialized XML.</returns>
 		override public XmlNode SerializeToTree(Output.OutputTypeEnum outputType,
-			System.Xml.XmlNode destinationsNode, bool forceSave, Top.SerializeFormat format)
+			XmlNode destinationsNode, bool forceSave, Top.SerializeFormat format)
 		{
 			XmlNode destinationNode = base.SerializeToTree(outputType, destinationsNode,
 				forceSave, format);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using lannera.EncoderControl;
+using static lannera.EncoderControl;
 
 namespace JobFile
 {

@@ -2,12 +2,6 @@ using System;
 using System.Xml;
 
 using lannera;
-using d = lannera.Debug;
-using g = lannera.GlobalFunctions;
-using lang = lannera.Lang;
-using AIN = lannera.EncoderControl.AudioInputProperties.AudioInputName;
-using VIN = lannera.EncoderControl.VideoInputProperties.VideoInputName;
-using AST = lannera.EncoderControl.AudioInputProperties.AudioStreamType;
 
 namespace JobFile
 {
@@ -44,7 +38,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			// If the base class rejects the node, this returns false before any field here is
 			// touched, so the object keeps its previous values.
@@ -78,7 +72,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);
@@ -154,7 +148,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			if (!base.DeserializeFromTree(inputNode))
 				return false;
@@ -191,7 +185,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);
@@ -272,7 +266,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			if (!base.DeserializeFromTree(inputNode))
 				return false;
@@ -318,7 +312,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);
@@ -386,7 +380,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			if (!base.DeserializeFromTree(inputNode))
 				return false;
@@ -407,7 +401,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);
@@ -467,7 +461,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			if (!base.DeserializeFromTree(inputNode))
 				return false;
@@ -495,7 +489,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);
@@ -561,7 +555,7 @@ namespace JobFile
 		{
 		}
 
-		public override bool DeserializeFromTree(System.Xml.XmlNode inputNode)
+		public override bool DeserializeFromTree(XmlNode inputNode)
 		{
 			if (!base.DeserializeFromTree(inputNode))
 				return false;
@@ -585,7 +579,7 @@ namespace JobFile
 			return true;
 		}
 
-		public override System.Xml.XmlNode SerializeToTree(System.Xml.XmlNode parInputsNode)
+		public override XmlNode SerializeToTree(XmlNode parInputsNode)
 		{
 			//load the base class properties
 			XmlNode n = base.SerializeToTree(parInputsNode);

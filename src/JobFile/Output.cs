@@ -31,7 +31,8 @@ namespace JobFile
             /// UNKNOWN is never produced when a type is read, because unknown type strings fall
             /// back to RA_RV.
             /// </summary>
-            UNKNOWN
+            UNKNOWN,
+            HTTP
         };
 
         public OutputTypeEnum OutputType;

@@ -989,7 +989,7 @@ namespace JobFile
             // Outside job file format, an empty file name is replaced by a placeholder token so
             // the attribute is never empty. In job file format the name is written as it is, even
             // when empty.
-            if (format == Top.SerializeFormat.JObFile || (Filename != ""))
+            if (format == Top.SerializeFormat.FILE || (Filename != ""))
             {
                 prefilterNode.SetAttributeString("", "Filename", Filename);
             }

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using System.Collections.Generic;
-using PreferencesFile;
-using PersistentRegistry;
 
 namespace lannera
 {

@@ -2296,7 +2296,7 @@ namespace lannera
                 pp.LogFile.LogFilename = saveTo;
                 pp.LogFile.RollSize = prefs.FileLogging.SizeLimit;
                 pp.LogFile.RollTimeIntervalType = prefs.FileLogging.TimeLimit;
-                if (prefs.FileLogging.RollType == PreferencesFile.LogFileRoll.LogFileRollSize)
+                if (prefs.FileLogging.RollType == PreferencesFile.LogRollTypeEnum.SIZE)
                 {
                     pp.LogFile.RollType = "size";
                 }

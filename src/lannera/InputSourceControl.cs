@@ -374,7 +374,7 @@ namespace lannera
             // 
             // imageList
             // 
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+            this.imageList.Images.AddStrip((System.Drawing.Image)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList.Images.SetKeyName(0, "opt_unchecked.png");
             this.imageList.Images.SetKeyName(1, "opt_checked.png");

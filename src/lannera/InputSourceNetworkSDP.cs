@@ -5,17 +5,10 @@ namespace lannera
 {
     public partial class InputSourceNetworkSDP : UserControl
     {
-        FileChooser fileChooser = new FileChooser(FileChooser.TypeEnum.OPEN, null, null, new string[] {
-                    @"SDP Files|*.sdp"
-                    , "All Files|*.*" });
-
-        FileChooser fileChooserTest = new FileChooser(FileChooser.TypeEnum.OPEN, null, null, new string[] {
-                    @"xxSDP Files|*.xxp"
-                    , "All Files|*.*" });
-
         public InputSourceNetworkSDP()
         {
             InitializeComponent();
+            fileChooserButton1.FilenameChosen += new FileChooserButton.FilenameChosenEvent(fileChooserButton1_FilenameChosen);
         }
 
         // set DisableCheckFormValues to non-zero before updating widgets to disable the
@@ -98,14 +91,11 @@ namespace lannera
             ApplyValue();
         }
 
-        private void buttonSDPFilenameBrowse_Click(object sender, EventArgs e)
+        private void fileChooserButton1_FilenameChosen(System.Collections.Generic.List<string> filename, FileChooserButton button)
         {
-            MessageBox.Show(fileChooser.Open());
-        }
-
-        private void button1_Click(object sender, EventArgs e)
-        {
-            MessageBox.Show(fileChooserTest.Open());
+            // Only the first chosen file is used.
+            comboSDPFilename.Text = filename[0];
+            ApplyValue();
         }
 
         private void buttonAdvanced_Click(object sender, EventArgs e)

@@ -953,7 +953,7 @@ namespace lannera
             if (Program.DebugMode) {
                 CheckFormValues();
                 WidgetsToJobFile();
-                JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE);
+                JobMan.jobMan.selectedJob.Serialize(JobFile.Top.SerializeFormat.FILE);
             }
             EncoderControl.ResetProducerToStopped();
         }
@@ -1135,7 +1135,7 @@ namespace lannera
 
         private void JobFileToXmlTab()
         {
-            string Xml = JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE);
+            string Xml = JobMan.jobMan.selectedJob.Serialize(JobFile.Top.SerializeFormat.FILE);
             textXml.Text = Xml;
         }
 
@@ -1165,7 +1165,7 @@ namespace lannera
 
             // The job path is put back only when parsing succeeds, so the job keeps its real file
             // name rather than the temp one.
-            if (Top.CreateFromFile(TempFileName, false)) {
+            if (JobFile.Top.CreateFromFile(TempFileName, false)) {
                 JobMan.jobMan.selectedJob.CurrentFile = FileName;
             }
         }
@@ -1640,7 +1640,7 @@ namespace lannera
 
         private void menuItemDefaultSettings_Click(object sender, EventArgs e)
         {
-            DefaultOutputSettingsForm.ShowForm();
+            DefaultSettingsForm.ShowForm();
         }
         
         private void menuItemRecentFiles_DropDownOpening(object sender, EventArgs e)

@@ -8,11 +8,7 @@ using Microsoft.Win32;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using EncoderControl;
-using Forms;
-using PreferencesFile;
 using System.Text.RegularExpressions;
-using production;
 using System.Linq;
 using System.Management;
 
@@ -29,7 +25,7 @@ namespace lannera
                 return;
             }
 
-            InputProperties props = EncoderControl.EncoderControl.GetInputProperties();
+            EncoderControl.InputProperties props = EncoderControl.GetInputProperties();
             // DisableEvents is above zero while this handler moves the preview time itself. This
             // stops the timeline change that results from being handled again.
             if (DisableEvents != 0)
@@ -82,7 +78,7 @@ namespace lannera
             DisableEvents++;
             if (currentChanged)
             {
-                EncoderControl.EncoderControl.SetCurrentInputTime((double)currentFrame / props.VideoFramerate);
+                EncoderControl.SetCurrentInputTime((double)currentFrame / props.VideoFramerate);
             }
             DisableEvents--;
         }
@@ -151,13 +147,13 @@ namespace lannera
 
             updateVideoControlOptionsBasedOnConstraints ();
 
-            EncoderControl.EncoderControl.Instance.Location = new System.Drawing.Point(0, 0);
-            EncoderControl.EncoderControl.Instance.Size = this.panelPreviewPicture.Size;
+            EncoderControl.Instance.Location = new System.Drawing.Point(0, 0);
+            EncoderControl.Instance.Size = this.panelPreviewPicture.Size;
             // The shared encoder preview control is moved into this panel and sized to it. It can
             // only have one parent at a time.
-            this.panelPreviewPicture.Controls.Add(EncoderControl.EncoderControl.Instance);
-            EncoderControl.EncoderControl.Instance.Parent = this.panelPreviewPicture;
-            EncoderControl.EncoderControl.SetPreviewInputState();
+            this.panelPreviewPicture.Controls.Add(EncoderControl.Instance);
+            EncoderControl.Instance.Parent = this.panelPreviewPicture;
+            EncoderControl.SetPreviewInputState();
             panelInputAudioGainPrefilter.Fold();
             panelInputAudioDelayPrefilter.Fold();
             panelInputCroppingPrefilter.Fold();
@@ -256,7 +252,7 @@ namespace lannera
 
         private void Validation_ValidationCanEncodeStateEvent(bool canEncode)
         {
-            CheckEncodingControlsState(EncoderControl.EncoderControl.GetEncoderState());
+            CheckEncodingControlsState(EncoderControl.GetEncoderState());
         }
 
         private void CheckEncodingControlsState(EncoderControl.JobState encoderState)
@@ -281,12 +277,12 @@ namespace lannera
 
             // Nothing is redrawn when the state has not changed since the last call. PreviousState
             // is updated before the UI work.
-            if (encoderState == EncoderControl.EncoderControl.PreviousState)
+            if (encoderState == EncoderControl.PreviousState)
             {
                 return;
             }
 
-            EncoderControl.EncoderControl.PreviousState = encoderState;
+            EncoderControl.PreviousState = encoderState;
 
 
             // With no input file name, no toolbar branch runs, and only the enable states below
@@ -430,8 +426,8 @@ namespace lannera
 
             if (newState == EncoderControl.JobState.JOB_STATE_RUNNING)
             {
-                long numberOfPasses = EncoderControl.EncoderControl.NumberOfPasses;
-                long currentPass = EncoderControl.EncoderControl.CurrentPass;
+                long numberOfPasses = EncoderControl.NumberOfPasses;
+                long currentPass = EncoderControl.CurrentPass;
 
                 // The percent is clamped to 0 through 100 before it is shown.
                 int percent = m_percent;
@@ -475,7 +471,7 @@ namespace lannera
 
         private void pictureBoxAddInputFile_Click(object sender, EventArgs e)
         {
-            EncoderControl.JobState encoderState = EncoderControl.EncoderControl.GetEncoderState();
+            EncoderControl.JobState encoderState = EncoderControl.GetEncoderState();
             // Adding inputs is blocked while the encoder is running.
             if (encoderState == EncoderControl.JobState.JOB_STATE_RUNNING)
             {
@@ -962,7 +958,7 @@ namespace lannera
             // The bitrates must be filled in before the job is serialized, so the encoder sees the
             // derived values and not 0.
             AdjustVideoBitRateIfNeed();
-            CommonTypePreferences commonPreferences = Preferences.CommonPreferences;
+            PreferencesFile.CommonTypePreferences commonPreferences = PreferencesFile.Preferences.CommonPreferences;
           
             isFullCPU = commonPreferences.UseFullCPU;
 

@@ -7,53 +7,12 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Media;
+using ZenroBex.Mixpanel;
 
 namespace lannera
 {
     public partial class NewMainForm : System.Windows.Forms.Form
     {
-        public const int WM_SYSCOMMAND = 0x0112;
-
-        [DllImport("user32.dll")]
-        public static extern bool ReleaseCapture();
-
-        [DllImport("user32.dll")]
-        public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
-
-        private JobFile.InputSection lastValidInputSection;
-        private bool m_disableUpdateOutput = false;
-        private bool m_disableUpdateInput = false;
-
-        private System.Drawing.Color enableColor;
-        private System.Drawing.Color disableColor;
-        private System.Drawing.Color whiteColor;
-        private System.Drawing.Color blackColor;
-
-        private int minWidth;
-
-        private System.Windows.Forms.ListViewItem currentListViewInputItem;
-
-        private int maximizeCount = 0;
-        private int minimizeCount = 0;
-        private int outputSectionSelectedValue = 0;
-
-        public volatile bool isEncoding = false;
-        public volatile bool isStartScheduling = false;
-
-        public bool isInBatchAdd = false;
-
-        public volatile int currentJobIndex = 0;
-
-        private Thread downloadThread = null;
-        public int m_percent = 0;
-
-        public volatile bool isInSingleEncodingJob = false;
-        public int m_encodingOutputIndex = 0;
-
-        public Process pController;
-
-        private MsgReader m_pipeToCmd;
-
         public static NewMainForm newMainFormInstance;
         
         /// <summary>

@@ -13,8 +13,6 @@ using Microsoft.Win32;
 using System.Management;
 
 
-using AxHELIXPRODUCERLib;
-using HELIXPRODUCERLib;
 
 
 namespace lannera
@@ -539,7 +537,7 @@ namespace lannera
                 videoStream.ToConstraints(true, prioritizeFrameRateConstraintsOverResolution);
             }
 
-            CodecTable.Output encoderSettings = CodecTable.FindOutput(selectedOutput.OutputType);
+            CodecTable.OutputType encoderSettings = CodecTable.FindOutput(selectedOutput.OutputType);
             List<String> codecNames = CodecTable.GetVideoCodecs(selectedOutput.OutputType, selectedOutput.OutputProfileId, JobFile.JobMan.jobMan.selectedJob.ExpertMode);
             // The None entry always sits at index 0, ahead of every real codec. A disabled stream
             // selects it by name.

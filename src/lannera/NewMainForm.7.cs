@@ -16,8 +16,8 @@ using System.Linq;
 using System.Management;
 
 using JobFile;
-using OutputConfigCategory;
 using lannera.Properties;
+using ZenroBex.Mixpanel;
 
 namespace lannera
 {
@@ -220,7 +220,7 @@ namespace lannera
                 return returnValue;
             }
        
-            Stream stream = response.GetResponseStream();
+            System.IO.Stream stream = response.GetResponseStream();
             if (stream != null)
             {
                 StreamReader readStream = new StreamReader(stream, Encoding.UTF8);
@@ -475,7 +475,7 @@ namespace lannera
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 totalBytes = response.ContentLength;
 
-                Stream receiveStream = response.GetResponseStream();
+                System.IO.Stream receiveStream = response.GetResponseStream();
                 if (receiveStream != null)
                 {
                     int bytesSize = 0;

@@ -16,6 +16,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using JobFile;
+using ZenroBex.Mixpanel;
 
 #endregion Using directives
 

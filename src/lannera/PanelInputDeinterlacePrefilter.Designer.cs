@@ -78,7 +78,7 @@ namespace lannera
             // 
             // ArrowImageList
             // 
-            this.ArrowImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ArrowImageList.ImageStream")));
+            this.ArrowImageList.Images.AddStrip((System.Drawing.Image)(resources.GetObject("ArrowImageList.ImageStream")));
             this.ArrowImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.ArrowImageList.Images.SetKeyName(0, "downarrow.gif");
             this.ArrowImageList.Images.SetKeyName(1, "rightarrow.gif");

@@ -32,7 +32,7 @@ namespace lannera
                     // Passing true makes ApplyValue mark every other job for re-encoding when
                     // settings are copied, even if the level itself is unchanged.
                     ApplyValue(true);
-                    JobMan.jobMan.selectedJob.Status = Top.JobStatus.UNDO;
+                    JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
                 }
             }
         }
@@ -74,13 +74,13 @@ namespace lannera
             if ("低" == (string)(comboboxLevel.SelectedItem)) {
                 if (Prefilter.Level != "low") {
                     Prefilter.Level = "low";
-                    JobMan.jobMan.selectedJob.Status = Top.JobStatus.UNDO;
+                    JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
                     changed = true;
                 }
             } else {
                 if (Prefilter.Level != "high") {
                     Prefilter.Level = "high";
-                    JobMan.jobMan.selectedJob.Status = Top.JobStatus.UNDO;
+                    JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
                     changed = true;
                 }
             }
@@ -97,7 +97,7 @@ namespace lannera
                         job.InputSection.VideoNoiseReductionPrefilter.Level = Prefilter.Level;
                         // Values are always copied; status is reset only when something changed.
                         if (changed) {
-                            job.Status = Top.JobStatus.UNDO;
+                            job.Status = JobFile.Top.JobStatus.UNDO;
                             NewMainForm.newMainFormInstance.updateStatusText(job);
                         }
                     }

@@ -231,7 +231,7 @@ namespace lannera
             // Init CnNotices if it's not already
             if (CnNotices.Count == 0)
             {
-                InitCNNotices(".\\\\resources\\\\settings_advisor_gui_chinese.ini");
+                InitCNNotices(Utils.RelativeToAbsolute(Program.BaseDirectory, ".\\\\resources\\\\settings_advisor_gui_chinese.ini"));
             }
 
             // Add a the new notice
@@ -269,7 +269,7 @@ namespace lannera
             // Init CnNotices if it's not already
             if (CnNotices.Count == 0)
             {
-                InitCNNotices(".\\\\resources\\\\settings_advisor_gui_chinese.ini");
+                InitCNNotices(Utils.RelativeToAbsolute(Program.BaseDirectory, ".\\\\resources\\\\settings_advisor_gui_chinese.ini"));
             }
 
             // Add a the new notice
@@ -378,7 +378,7 @@ namespace lannera
             InitializeComponent();
             UpdateTitle(false);
             // Initialize CnNotices
-            InitCNNotices(".\\\\resources\\\\settings_advisor_gui_chinese.ini");
+            InitCNNotices(Utils.RelativeToAbsolute(Program.BaseDirectory, ".\\\\resources\\\\settings_advisor_gui_chinese.ini"));
             
         }
 

@@ -295,7 +295,7 @@ namespace lannera {
       // 
       // imageList
       // 
-      this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+      this.imageList.Images.AddStrip((System.Drawing.Image)(resources.GetObject("imageList.ImageStream")));
       this.imageList.TransparentColor = System.Drawing.Color.Transparent;
       this.imageList.Images.SetKeyName(0, "rp_sound_norm_16.png");
       this.imageList.Images.SetKeyName(1, "rp_vid_norm_16.png");

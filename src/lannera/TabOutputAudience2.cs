@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Helix.RBUtils.Cosmetic;
 using JobFile;
 
 namespace lannera
@@ -1229,7 +1228,7 @@ namespace lannera
 				videoStream.ToConstraints(true, this.prioritizeFrameRateConstraintsOverResolution);
 			}
 
-			CodecTable.CodecTableOutput codecTableOutput
+			CodecTable.OutputType codecTableOutput
 				= CodecTable.FindOutput(_OutputType);
 
 			List<string> videoCodecs =

@@ -324,8 +324,8 @@ namespace lannera
         /// </summary>
         public static string RelativeToAbsolute(string cwd, string filename)
         {
-            if ((filename.Length > 2) && ((filename.ToLowerInvariant()[0] >= 'a') && (filename.ToLowerInvariant()[0] <= 'z')) && (filename[1] == ':'))
-            { // Absolute filename (e.g. "C:\bla")
+            if (filename.StartsWith("/") || (filename.Length > 2) && ((filename.ToLowerInvariant()[0] >= 'a') && (filename.ToLowerInvariant()[0] <= 'z')) && (filename[1] == ':'))
+            { // Absolute filename (e.g. "C:\bla", or "/bla" on Unix)
                 return filename;
             }
             else if (filename.Length>1 && filename[0]=='\\')

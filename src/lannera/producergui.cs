@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using System.Management;
-using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Drawing;

@@ -1,0 +1,25 @@
+using System.Linq;
+using System.Windows.Forms;
+using lannera;
+using Xunit;
+
+namespace producergui.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartOpensTheMainWindowWithItsEngineAndJobList()
+        {
+            Gui.Run(delegate
+            {
+                NewMainForm window = Gui.Window;
+                Assert.True(window.Visible);
+                Assert.NotNull(JobFile.JobMan.jobMan);
+                Assert.NotNull(EncoderControl.Instance);
+                Assert.Contains(EncoderControl.Instance, window.Controls.Find("panelPreviewPicture", true)[0].Controls.Cast<Control>());
+                Assert.Equal("14.0.0.0", Program.SDKVersionString);
+                Assert.NotNull(window.MainMenuStrip ?? (object)window.Controls.Find("menuStrip1", true)[0]);
+            });
+        }
+    }
+}
