@@ -21,5 +21,6 @@ namespace producergui.Tests
                 Assert.NotNull(window.MainMenuStrip ?? (object)window.Controls.Find("menuStrip1", true)[0]);
             });
         }
+
     }
 }
