@@ -328,7 +328,7 @@ namespace JobFile
                 // The directory chosen in the main form takes priority over the preferences
                 // directory. Either one replaces the input file's own directory but keeps its file
                 // name.
-                if (NewMainForm.newMainFormInstance.destinationDir.Length > 0)
+                if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.destinationDir.Length > 0)
                     inputFilename = NewMainForm.newMainFormInstance.destinationDir 
                         + System.IO.Path.DirectorySeparatorChar + inputFileNameOnly;
                 else if (commonPrefs.OutputFileDir != "") // only of destinationDir ist not used

@@ -647,9 +647,9 @@ namespace JobFile
 			vs.SetAttributeFloat("", "AvgBitrate", this.AvgBitrate);
 			vs.SetAttributeFloat("", "MaxBitrate", this.MaxBitrate);
 
-            // CpuLow comes from the main form's current state, not from the lowCPU field. The main
-            // form instance must exist before this is called.
-            if (lannera.NewMainForm.newMainFormInstance.isFullCPU)
+            // CpuLow comes from the main form's current state, not from the lowCPU field. With no
+            // NewMainForm (the classic window) it is written as true.
+            if (lannera.NewMainForm.newMainFormInstance != null && lannera.NewMainForm.newMainFormInstance.isFullCPU)
 			{
 				vs.SetAttributeBool("", "CpuLow", false);
 			}

@@ -1277,7 +1277,7 @@ namespace lannera
 				container = container.Substring(1, container.Length - 1);
 			properties.Add(CONTAINER, container.ToLower());
 			
-			if (NewMainForm.newMainFormInstance.disableRealTimePreview)
+			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.disableRealTimePreview)
 				properties.Add("RealtimePreview", "Disable");
 			else
 				properties.Add("RealtimePreview", "Enable");
@@ -2714,7 +2714,7 @@ namespace lannera
 			DisableEncoderQueueProcessing = true;
 			// Batch scheduling: isStartScheduling works as a gate so only one tick moves to the
 			// next job. It is set again at the end of this block.
-			if (NewMainForm.newMainFormInstance.isEncoding && NewMainForm.newMainFormInstance.isStartScheduling && !NewMainForm.newMainFormInstance.isInSingleEncodingJob)
+			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isEncoding && NewMainForm.newMainFormInstance.isStartScheduling && !NewMainForm.newMainFormInstance.isInSingleEncodingJob)
 			{
 				NewMainForm.newMainFormInstance.isStartScheduling = false;				
 				// Moves to the next job that has not already succeeded. Earlier successes are

@@ -135,7 +135,7 @@ namespace lannera
 
             // Copies the whole prefilter into every job except the selected one, identified by
             // list position. Other jobs are flagged only when something changed.
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
             {
                 foreach (JobFile.Top job in JobMan.jobMan.listJobs)
                 {

@@ -92,7 +92,7 @@ namespace lannera {
 
             // Apply-to-all copies the enabled, muted and gain values to every job except the
             // selected one; other jobs are marked UNDO only when something changed.
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput()) {
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput()) {
                 foreach (JobFile.Top j in JobFile.JobMan.jobMan.listJobs) {
                     if (JobFile.JobMan.jobMan.listJobs.IndexOf(j) != JobFile.JobMan.jobMan.listJobs.IndexOf(JobFile.JobMan.jobMan.selectedJob)) {
                         j.InputSection.AudioGainPrefilter.Enabled = Prefilter.Enabled;

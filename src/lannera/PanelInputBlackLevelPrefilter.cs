@@ -65,7 +65,7 @@ namespace lannera
 
             EncoderControl.ApplyBlackLevelPrefilterChange(Prefilter.Enabled);
 
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
             {
                 foreach (JobFile.Top temp_job in JobFile.JobMan.jobMan.listJobs)
                 {

@@ -299,7 +299,7 @@ namespace lannera
 				changed = true;
 			}
 			this.Prefilter.ApplyCroppingPrefilterChange();
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
             {
                 foreach (JobFile.Top t in JobFile.JobMan.jobMan.listJobs)
                 {

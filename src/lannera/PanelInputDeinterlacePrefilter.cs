@@ -167,7 +167,7 @@ namespace lannera
                 changed = true;
             }
 
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
             {
                 foreach (JobFile.Top temp_job in JobFile.JobMan.jobMan.listJobs)
                 {

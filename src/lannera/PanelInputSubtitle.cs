@@ -85,7 +85,7 @@ namespace lannera
             if (FileInput == null)
                 return;
 
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
             {
                 foreach (JobFile.Top job in JobFile.JobMan.jobMan.listJobs)
                 {

@@ -457,7 +457,7 @@ namespace lannera
 			
 			// Only the positional and appearance values are copied. The other jobs keep their own
 			// coordinate types, so a percent X here may be read as pixels there.
-			if (NewMainForm.newMainFormInstance.isApplyToAllInput())
+			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
 			{
 				JobFile.VideoLogoOverlayPrefilter prefilterInAnotherJob;
 				foreach (JobFile.Top t in JobFile.JobMan.jobMan.listJobs) 

@@ -90,7 +90,7 @@ namespace lannera
                 Prefilter.Level.ToLowerInvariant() == "high"
             );
 
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput()) {
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput()) {
                 foreach (var job in JobMan.jobMan.listJobs) {
                     if (JobMan.jobMan.listJobs.IndexOf(job) != JobMan.jobMan.listJobs.IndexOf(JobMan.jobMan.selectedJob)) {
                         job.InputSection.VideoNoiseReductionPrefilter.Enabled = Prefilter.Enabled;

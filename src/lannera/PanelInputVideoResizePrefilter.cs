@@ -240,7 +240,7 @@ namespace lannera {
             // Apply-to-all copies the enabled flag, width and height to every job except the
             // selected one; quality and the aspect flag are not copied. Other jobs are marked UNDO
             // only when something changed.
-            if (NewMainForm.newMainFormInstance.isApplyToAllInput()) {
+            if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput()) {
                 foreach (JobFile.Top j in JobFile.JobMan.jobMan.listJobs) {
                     if (JobFile.JobMan.jobMan.listJobs.IndexOf(j) != JobFile.JobMan.jobMan.listJobs.IndexOf(JobFile.JobMan.jobMan.selectedJob)) {
                         j.InputSection.VideoResizePrefilter.Enabled = this.Prefilter.Enabled;

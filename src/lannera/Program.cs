@@ -80,13 +80,34 @@ namespace lannera
         [STAThread]
         static void Main(string[] args)
         {
+            bool classic = ReadSwitches(args);
             SetPaths(AppDomain.CurrentDomain.BaseDirectory);
             new EmergencyExceptionHandler();
             JobFile.JobMan.jobMan = new JobFile.JobMan();
             Validation.Initialize();
             PreferencesFile.DeserializeFromFileInteractive();
             new SplashScreen().Show();
-            Application.Run(new NewMainForm());
+            Application.Run(classic ? (Form)new MainForm() : new NewMainForm());
+        }
+
+        /// <summary>
+        /// The command line: "-classic" opens the classic window (MainForm) instead of
+        /// NewMainForm, "-autostart" starts the job given on the command line, and any other
+        /// argument names a job file to open at start. Returns true for "-classic".
+        /// </summary>
+        static bool ReadSwitches(string[] args)
+        {
+            bool classic = false;
+            foreach (string arg in args)
+            {
+                if (arg == "-classic")
+                    classic = true;
+                else if (arg == "-autostart")
+                    AutoStart = true;
+                else
+                    ForceLoadJobFileOnStartup = Path.GetFullPath(arg);
+            }
+            return classic;
         }
     }
 }
