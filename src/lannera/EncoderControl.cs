@@ -1081,6 +1081,7 @@ namespace lannera
 
             PercentProgress = 0;
             SourceInitializing = false;
+            EncoderStopping = false;
 
             
             DateTime encdate4 = System.DateTime.Now;
@@ -2494,6 +2495,7 @@ namespace lannera
                 StartJobTime = System.DateTime.Now;
                 EncodingDoneETACalculated = false;
                 EncodingDoneETA = -1;
+                Producer.StartJob();
             }
             catch (System.Exception ex)
             {
@@ -2527,8 +2529,8 @@ namespace lannera
 
         public static void Stop()
         {
-            // Stop and Cancel are ignored while a stop is already in progress. Nothing in this
-            // file clears EncoderStopping.
+            // Stop and Cancel are ignored while a stop is already in progress, until
+            // ResetProducerToStopped finds the encoder stopped.
             if (EncoderStopping)
             {
                 return;
@@ -2540,6 +2542,7 @@ namespace lannera
             {
                 EncoderStopping = true;
                 StopJobTime = System.DateTime.Now;
+                Producer.StopJob();
             }
             catch (System.Exception ex)
             {
@@ -2783,6 +2786,11 @@ namespace lannera
                 {
                     PreviewStarting = false;
                     StartPreview();
+                }
+                if (EncoderStarting && Producer.IsReady)
+                {
+                    EncoderStarting = false;
+                    StartEncoder();
                 }
                 OnEncoderStateChange();
 			}

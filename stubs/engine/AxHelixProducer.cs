@@ -181,10 +181,6 @@ namespace AxHelixProducerLib
         {
         }
 
-        public void CancelJob()
-        {
-        }
-
         public ValidationReturn ValidateAudience(string xml, bool fix)
         {
             return new ValidationReturn { Valid = 1 };
