@@ -632,10 +632,9 @@ namespace JobFile
 
    SettingsAdvisor.ClearStateForNewJobfile();
 
-   // The new job is stored in Contents, not in JobMan.selectedJob. It starts clean with all three
-   // suppressions on.
-   Contents = new Top();
-   Contents.ResetDirtyStatus();
+   // The new job becomes the selected job. It starts clean with all three suppressions on.
+   JobMan.jobMan.selectedJob = new Top();
+   JobMan.jobMan.selectedJob.ResetDirtyStatus();
 
    Validation._SuppressSA302 = true;
    Validation._SuppressSA303 = true;
