@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using JobFile;
 using lannera;
@@ -66,7 +67,7 @@ namespace classic.Tests
                     shown.Add(Progress);
                     return job.Status == Top.JobStatus.SUCCEED && Status == "准备完毕";
                 }));
-                Assert.Contains(shown, text => text.StartsWith("0%") || text.StartsWith("1"));
+                Assert.True(shown.Where(text => text.Contains("%")).Distinct().Count() >= 3);
                 Assert.Contains(shown, text => text.Contains("% (Remaining: 00:0"));
                 Assert.True(Classic.Field<ToolStripButton>("toolbarStartJob").Enabled);
                 Assert.Equal("", Progress);
