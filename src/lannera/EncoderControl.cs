@@ -1081,6 +1081,7 @@ namespace lannera
 
             PercentProgress = 0;
             SourceInitializing = false;
+            EncoderStopping = false;
 
             
             DateTime encdate4 = System.DateTime.Now;
@@ -1277,7 +1278,7 @@ namespace lannera
 				container = container.Substring(1, container.Length - 1);
 			properties.Add(CONTAINER, container.ToLower());
 			
-			if (NewMainForm.newMainFormInstance.disableRealTimePreview)
+			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.disableRealTimePreview)
 				properties.Add("RealtimePreview", "Disable");
 			else
 				properties.Add("RealtimePreview", "Enable");
@@ -2494,6 +2495,7 @@ namespace lannera
                 StartJobTime = System.DateTime.Now;
                 EncodingDoneETACalculated = false;
                 EncodingDoneETA = -1;
+                Producer.StartJob();
             }
             catch (System.Exception ex)
             {
@@ -2527,8 +2529,8 @@ namespace lannera
 
         public static void Stop()
         {
-            // Stop and Cancel are ignored while a stop is already in progress. Nothing in this
-            // file clears EncoderStopping.
+            // Stop and Cancel are ignored while a stop is already in progress, until
+            // ResetProducerToStopped finds the encoder stopped.
             if (EncoderStopping)
             {
                 return;
@@ -2540,6 +2542,7 @@ namespace lannera
             {
                 EncoderStopping = true;
                 StopJobTime = System.DateTime.Now;
+                Producer.StopJob();
             }
             catch (System.Exception ex)
             {
@@ -2714,7 +2717,7 @@ namespace lannera
 			DisableEncoderQueueProcessing = true;
 			// Batch scheduling: isStartScheduling works as a gate so only one tick moves to the
 			// next job. It is set again at the end of this block.
-			if (NewMainForm.newMainFormInstance.isEncoding && NewMainForm.newMainFormInstance.isStartScheduling && !NewMainForm.newMainFormInstance.isInSingleEncodingJob)
+			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isEncoding && NewMainForm.newMainFormInstance.isStartScheduling && !NewMainForm.newMainFormInstance.isInSingleEncodingJob)
 			{
 				NewMainForm.newMainFormInstance.isStartScheduling = false;				
 				// Moves to the next job that has not already succeeded. Earlier successes are
@@ -2783,6 +2786,11 @@ namespace lannera
                 {
                     PreviewStarting = false;
                     StartPreview();
+                }
+                if (EncoderStarting && Producer.IsReady)
+                {
+                    EncoderStarting = false;
+                    StartEncoder();
                 }
                 OnEncoderStateChange();
 			}
