@@ -77,6 +77,8 @@ namespace JobFile
 			VideoStream s = new VideoStream(this.OutputType, this.OutputProfileId);
 			s.Enabled = Enabled;
 			s.DisplayedName = DisplayedName;
+			s.mCodecId = mCodecId;
+			s.mvideoProfile = mvideoProfile;
 
 			s.RateControlMethod = RateControlMethod;
 			s.EncodingComplexity = EncodingComplexity;

@@ -310,7 +310,7 @@ namespace JobFile
 				}
 				break;
 			case "amr-wb":
-				if (!lannera.SKU.EnableAMRNB)
+				if (!lannera.SKU.EnableAMRWB)
 				{
 					Top.RecordLicenseError("AMR-WB codec");
 					return false;
