@@ -22,17 +22,17 @@ namespace lannera
             SuspendLayout();
             labelMatadataName.Location = new Point(0, 4);
             labelMatadataName.Size = new Size(70, 18);
-            textBoxMetadataContent.Location = new Point(72, 1);
-            textBoxMetadataContent.Size = new Size(200, 21);
+            textBoxMetadataContent.Location = new Point(72, 2);
+            textBoxMetadataContent.Size = new Size(196, 21);
             textBoxMetadataContent.TextChanged += new EventHandler(textBoxMetadataContent_TextChanged);
-            buttonRemove.Location = new Point(276, 0);
-            buttonRemove.Size = new Size(22, 22);
-            buttonRemove.Text = "×";
+            buttonRemove.Location = new Point(270, 0);
+            buttonRemove.Size = new Size(46, 25);
+            buttonRemove.Text = "删除";
             buttonRemove.Click += new EventHandler(buttonRemove_Click);
             Controls.Add(labelMatadataName);
             Controls.Add(textBoxMetadataContent);
             Controls.Add(buttonRemove);
-            Size = new Size(300, 24);
+            Size = new Size(316, 26);
             ResumeLayout(false);
         }
 
