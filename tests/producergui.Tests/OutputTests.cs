@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using JobFile;
 using lannera;
@@ -229,7 +231,7 @@ namespace producergui.Tests
                     SetField("m_disableComboBoxOutputPresetSelectedChangeMsg", true);
                     presets.Items.Remove("Test preset");
                     SetField("m_disableComboBoxOutputPresetSelectedChangeMsg", false);
-                    Field<System.Collections.Generic.List<Audience>>("m_templateAudiences").RemoveAll(audience => audience.Name.StartsWith("Test preset"));
+                    Field<List<Audience>>("m_templateAudiences").RemoveAll(audience => audience.Name.StartsWith("Test preset"));
                 }
             });
         }
@@ -289,7 +291,7 @@ namespace producergui.Tests
                     defaults.MetadataTitle = "Default title";
                     Field<ComboBox>("comboBoxMetadata").SelectedItem = "标题";
                     Pump();
-                    MetadataItem item = Field<System.Collections.Generic.List<MetadataItem>>("MetadataList").Single(i => i.labelMatadataName.Text == "标题");
+                    MetadataItem item = Field<List<MetadataItem>>("MetadataList").Single(i => i.labelMatadataName.Text == "标题");
                     Assert.Equal("Default title", item.textBoxMetadataContent.Text);
                     Assert.Equal("Default title", output.ClipInfo.GetEntry(ClipInfo.TITLE));
 
@@ -297,7 +299,7 @@ namespace producergui.Tests
                     item.textBoxMetadataContent.Text = "A title";
                     Assert.Contains("<Entry Name=\"Title\" Type=\"string\">A title</Entry>", job.Serialize(Top.SerializeFormat.FILE));
 
-                    typeof(MetadataItem).GetMethod("buttonRemove_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(item, new object[] { null, EventArgs.Empty });
+                    typeof(MetadataItem).GetMethod("buttonRemove_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { null, EventArgs.Empty });
                     Assert.False(output.ClipInfo.Contains(ClipInfo.TITLE));
                     Assert.DoesNotContain(item, Field<Panel>("panelMetadata").Controls.Cast<Control>());
                 }
