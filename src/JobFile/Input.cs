@@ -80,7 +80,7 @@ namespace JobFile
         /// calculates consistency between this input and the current file
         /// </summary>
         /// <param name="props"></param>
-        public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+        public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
         {
             // props.Duration is in milliseconds and is converted to seconds. A duration of zero or
             // less counts as unknown, so the two range checks against it are skipped.
@@ -233,7 +233,7 @@ namespace JobFile
         {
         }
 
-        public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+        public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
         {
         }
 
@@ -363,7 +363,7 @@ namespace JobFile
         /// calculates consistency between this input and the file it represents
         /// </summary>
         /// <param name="props"></param>
-        public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+        public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
         {
             double duration = ((double)props.Duration) / 1000.0;
 

@@ -34,7 +34,7 @@ namespace JobFile
 		/// <summary>
 		/// This does nothing: this input adds no resolution constraints.
 		/// </summary>
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
@@ -144,7 +144,7 @@ namespace JobFile
 			Transport = _transport;
 		}
 
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
@@ -262,7 +262,7 @@ namespace JobFile
 		{
 		}
 
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
@@ -376,7 +376,7 @@ namespace JobFile
 		{
 		}
 
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
@@ -457,7 +457,7 @@ namespace JobFile
 		{
 		}
 
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
@@ -551,7 +551,7 @@ namespace JobFile
 		{
 		}
 
-		public void ToInputResolutionConstraints(EncoderControl.InputProperties props)
+		public override void ToInputResolutionConstraints(EncoderControl.InputProperties props)
 		{
 		}
 
