@@ -342,6 +342,7 @@ namespace AxHelixProducerLib
 
             SourceProperties properties = new SourceProperties();
             string codec = "";
+            string type = "";
             bool hasStream = false;
             double size = new FileInfo(path).Length;
             foreach (string line in output.Split('\n'))
@@ -357,23 +358,34 @@ namespace AxHelixProducerLib
                         codec = value;
                         break;
                     case "codec_type":
+                        type = value;
                         hasStream |= value == "video" || value == "audio";
                         if (value == "video") properties.VideoSource.Format = codec;
                         if (value == "audio") properties.AudioSource.Format = codec;
                         break;
                     case "width":
+                        if (type != "video")
+                            break;
                         properties.VideoSource.Width = ParseInt(value);
                         break;
                     case "height":
+                        if (type != "video")
+                            break;
                         properties.VideoSource.Height = ParseInt(value);
                         break;
                     case "avg_frame_rate":
+                        if (type != "video")
+                            break;
                         properties.VideoSource.Framerate = ParseRate(value);
                         break;
                     case "channels":
+                        if (type != "audio")
+                            break;
                         properties.AudioSource.Channels = ChannelsName(ParseInt(value));
                         break;
                     case "bits_per_sample":
+                        if (type != "audio")
+                            break;
                         properties.AudioSource.BitDepth = ParseInt(value);
                         break;
                     case "duration":
