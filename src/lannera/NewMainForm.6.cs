@@ -479,7 +479,7 @@ namespace lannera
         /// </summary>
         public String getShortName(String name, int size)
         {
-            String[] paths = name.Split(new Char[] { '\\' });
+            String[] paths = name.Split(new Char[] { System.IO.Path.DirectorySeparatorChar });
             // Only the last 8 characters at most are kept whole, and never more than the last path
             // part. With "movie.rmvb" the tail is "vie.rmvb", so the cut can fall inside the file
             // name and the rest joins the folder text.
@@ -493,7 +493,7 @@ namespace lannera
             // When partname ends with a backslash, the split gives a trailing empty element. In
             // the example this is {"C:", "a", "b", ""}, and the empty element adds the final "\"
             // back before filename.
-            String[] temppaths = partname.Split(new Char[] { '\\' });
+            String[] temppaths = partname.Split(new Char[] { System.IO.Path.DirectorySeparatorChar });
             String tempPath = temppaths[0];
             int pathslength = temppaths.Length;
             String temptest = temppaths[0];
@@ -508,11 +508,11 @@ namespace lannera
             for (temp = pathslength - 2; temp > 0; temp--)
             {
                 temptest += temppaths[temp];
-                temptest += "\\";
+                temptest += System.IO.Path.DirectorySeparatorChar;
                 testLabel.Text = temptest;
                 if (testLabel.Width > size - 15)
                 {
-                    tempPath += "\\";
+                    tempPath += System.IO.Path.DirectorySeparatorChar;
                     tempPath += "...";
                     break;
                 }
@@ -524,7 +524,7 @@ namespace lannera
             temp++;
             for (; temp < pathslength; temp++)
             {
-                tempPath = tempPath + '\\' + temppaths[temp];
+                tempPath = tempPath + System.IO.Path.DirectorySeparatorChar + temppaths[temp];
             }
             // If the path is still too wide after the "..." cut, the else branch is not used and
             // filename is not appended here.

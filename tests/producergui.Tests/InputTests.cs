@@ -145,6 +145,8 @@ namespace producergui.Tests
                 {
                     Call(W, "toolStripButtonInput_MouseClick", null, EventArgs.Empty);
                     Assert.Equal(new[] { InputMedia.A, InputMedia.B }, Inputs.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    // A row is drawn with its path whole when it fits.
+                    Assert.Equal(InputMedia.A, W.getShortName(InputMedia.A, Inputs.Width - 25));
                     Assert.Equal(2, JobMan.jobMan.listJobs.Count);
                     Assert.All(JobMan.jobMan.listJobs, job => Assert.Equal("HD 720p", job.OutputSection.Outputs.Single().Audiences[0].Name));
                     Assert.Equal(2, Outputs.Items.Count);
