@@ -12,46 +12,50 @@ using Xunit;
 namespace producergui.Tests
 {
     /// <summary>
-    /// Small media files made with ffmpeg's lavfi sources, once per test run.
+    /// Small media files made with ffmpeg's lavfi sources in a temporary folder, removed after the
+    /// tests.
     /// </summary>
-    public static class InputMedia
+    public sealed class InputMedia : IDisposable
     {
-        static string folder;
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "producergui-inputs-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
-        public static string Folder
+        public InputMedia()
         {
-            get
-            {
-                if (folder == null)
-                {
-                    string dir = Path.Combine(Path.GetTempPath(), "producergui-inputs-" + Process.GetCurrentProcess().Id);
-                    Directory.CreateDirectory(dir);
-                    Ffmpeg(dir, "-f lavfi -i testsrc=duration=3:size=320x240:rate=25 -f lavfi -i sine=duration=3 -shortest a.mp4");
-                    Ffmpeg(dir, "-f lavfi -i testsrc=duration=2:size=176x144:rate=15 -f lavfi -i sine=duration=2 -ac 2 -shortest b.mp4");
-                    Ffmpeg(dir, "-f lavfi -i color=c=red:size=32x32 -frames:v 1 logo.png");
-                    File.WriteAllText(Path.Combine(dir, "a.srt"), "1\n00:00:00,000 --> 00:00:01,000\nsubtitle\n");
-                    File.WriteAllText(Path.Combine(dir, "bad.mp4"), "not a media file");
-                    folder = dir;
-                }
-                return folder;
-            }
+            Directory.CreateDirectory(Folder);
+            Ffmpeg("-f lavfi -i testsrc=duration=3:size=320x240:rate=25 -f lavfi -i sine=duration=3 -shortest a.mp4");
+            Ffmpeg("-f lavfi -i testsrc=duration=2:size=176x144:rate=15 -f lavfi -i sine=duration=2 -ac 2 -shortest b.mp4");
+            Ffmpeg("-f lavfi -i color=c=red:size=32x32 -frames:v 1 logo.png");
+            File.WriteAllText(Path.Combine(Folder, "a.srt"), "1\n00:00:00,000 --> 00:00:01,000\nsubtitle\n");
+            File.WriteAllText(Path.Combine(Folder, "bad.mp4"), "not a media file");
         }
 
-        public static string A { get { return Path.Combine(Folder, "a.mp4"); } }
-        public static string B { get { return Path.Combine(Folder, "b.mp4"); } }
+        public string A { get { return Path.Combine(Folder, "a.mp4"); } }
+        public string B { get { return Path.Combine(Folder, "b.mp4"); } }
 
-        static void Ffmpeg(string dir, string arguments)
+        void Ffmpeg(string arguments)
         {
             ProcessStartInfo info = new ProcessStartInfo("ffmpeg", "-v error -y " + arguments);
-            info.WorkingDirectory = dir;
+            info.WorkingDirectory = Folder;
             info.UseShellExecute = false;
             using (Process process = Process.Start(info))
                 process.WaitForExit();
         }
+
+        public void Dispose()
+        {
+            Directory.Delete(Folder, true);
+        }
     }
 
-    public class InputTests
+    public class InputTests : IClassFixture<InputMedia>
     {
+        readonly InputMedia Media;
+
+        public InputTests(InputMedia media)
+        {
+            Media = media;
+        }
+
         static object Get(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -126,7 +130,7 @@ namespace producergui.Tests
             Gui.Run(delegate
             {
                 Licence.Apply();
-                string folder = InputMedia.Folder;
+                string folder = Media.Folder;
                 // Answers the file dialog as a user would: go to the folder, then open two files.
                 int step = 0;
                 Timer user = new Timer { Interval = 200 };
@@ -144,9 +148,9 @@ namespace producergui.Tests
                 try
                 {
                     Call(W, "toolStripButtonInput_MouseClick", null, EventArgs.Empty);
-                    Assert.Equal(new[] { InputMedia.A, InputMedia.B }, Inputs.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal(new[] { Media.A, Media.B }, Inputs.Items.Cast<ListViewItem>().Select(i => i.Text));
                     // A row is drawn with its path whole when it fits.
-                    Assert.Equal(InputMedia.A, W.getShortName(InputMedia.A, Inputs.Width - 25));
+                    Assert.Equal(Media.A, W.getShortName(Media.A, Inputs.Width - 25));
                     Assert.Equal(2, JobMan.jobMan.listJobs.Count);
                     Assert.All(JobMan.jobMan.listJobs, job => Assert.Equal("HD 720p", job.OutputSection.Outputs.Single().Audiences[0].Name));
                     Assert.Equal(2, Outputs.Items.Count);
@@ -167,15 +171,15 @@ namespace producergui.Tests
                 Licence.Apply();
                 try
                 {
-                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { InputMedia.B, InputMedia.A });
+                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { Media.B, Media.A });
                     DragEventArgs drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
                     Call(W, "listViewInput_DragEnter", Inputs, drag);
                     Assert.Equal(DragDropEffects.Copy, drag.Effect);
                     Call(W, "listViewInput_DragDrop", Inputs, drag);
-                    Assert.Equal(new[] { InputMedia.B, InputMedia.A }, Inputs.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal(new[] { Media.B, Media.A }, Inputs.Items.Cast<ListViewItem>().Select(i => i.Text));
                     Assert.Equal(1, Inputs.SelectedIndices.Cast<int>().Single());
                     Assert.Same(JobMan.jobMan.listJobs[1], JobMan.jobMan.selectedJob);
-                    Assert.True(Gui.PumpUntil(() => EncoderControl.GetInputProperties().VideoFilename == InputMedia.A));
+                    Assert.True(Gui.PumpUntil(() => EncoderControl.GetInputProperties().VideoFilename == Media.A));
                 }
                 finally
                 {
@@ -191,7 +195,7 @@ namespace producergui.Tests
             {
                 try
                 {
-                    AddAndSelect(1, InputMedia.A, InputMedia.B, Path.Combine(InputMedia.Folder, "bad.mp4"));
+                    AddAndSelect(1, Media.A, Media.B, Path.Combine(Media.Folder, "bad.mp4"));
                     Top second = JobMan.jobMan.listJobs[1];
 
                     Gui.Answer(DialogResult.Cancel);
@@ -227,13 +231,13 @@ namespace producergui.Tests
             {
                 try
                 {
-                    AddAndSelect(0, InputMedia.A, InputMedia.B);
+                    AddAndSelect(0, Media.A, Media.B);
                     Assert.Equal("00:03", Property("labelDuratioinContent"));
                     Assert.Equal("320 x 240", Property("labelFrameSizeContent"));
                     Assert.Equal("25", Property("labelFramerateContent"));
                     Assert.Equal("h264", Property("labelVideoFormatContent"));
                     Assert.Equal("1 (mono)", Property("labelAudioChannelContent"));
-                    Assert.Equal(FileSizeText(InputMedia.A), Property("labelFileSizeContent"));
+                    Assert.Equal(FileSizeText(Media.A), Property("labelFileSizeContent"));
                     Assert.True(Timeline.Enabled);
                     Assert.Equal(3.0, Timeline.ClipDuration);
                     Assert.Equal(74, Timeline.MaxFrame);
@@ -269,7 +273,7 @@ namespace producergui.Tests
                 try
                 {
                     Licence.Apply();
-                    Call(W, "addAFile", Path.Combine(InputMedia.Folder, "bad.mp4"));
+                    Call(W, "addAFile", Path.Combine(Media.Folder, "bad.mp4"));
                     Assert.True(Gui.PumpUntil(() => inputError));
                     Assert.Equal(0, EncoderControl.GetInputProperties().Duration);
                 }
@@ -295,7 +299,7 @@ namespace producergui.Tests
             {
                 try
                 {
-                    AddAndSelect(0, InputMedia.A);
+                    AddAndSelect(0, Media.A);
                     Drag(Get(Timeline, "timelineMovableControlStart"), 100);
                     Drag(Get(Timeline, "timelineMovableControlEnd"), -60);
                     FileInput input = JobMan.jobMan.selectedJob.InputSection.GetFileInput();
@@ -340,7 +344,7 @@ namespace producergui.Tests
                 CheckBox applyToAll = (CheckBox)Get(W, "checkBoxInputApplyToAll");
                 try
                 {
-                    AddAndSelect(1, InputMedia.A, InputMedia.B);
+                    AddAndSelect(1, Media.A, Media.B);
                     // b.mp4 has no subtitle file beside it: the panel says so and stays off.
                     Gui.Answer(DialogResult.OK);
                     Enable("panelInputSubtitle1");
@@ -365,7 +369,7 @@ namespace producergui.Tests
                     ((ComboBox)Get(Panel("panelInputAudioDelayPrefilter"), "comboboxHowToSync")).SelectedIndex = 0;
                     ((NumericUpDown)Get(Panel("panelInputAudioDelayPrefilter"), "numericDelay")).Value = 0.5m;
                     Enable("panelInputVideoLogoOverlayPrefilter");
-                    string logo = Path.Combine(InputMedia.Folder, "logo.png");
+                    string logo = Path.Combine(Media.Folder, "logo.png");
                     ((ComboBox)Get(Panel("panelInputVideoLogoOverlayPrefilter"), "comboFilename")).Text = logo;
                     Call(Panel("panelInputVideoLogoOverlayPrefilter"), "comboFilename_Leave", null, EventArgs.Empty);
                     Enable("panelInputSubtitle1");
@@ -378,7 +382,7 @@ namespace producergui.Tests
                     Assert.Equal("6", Attribute(job, "AudioGainPrefilter", "Gain"));
                     Assert.Equal("0.5", Attribute(job, "AudioDelayCompPrefilter", "Delay"));
                     Assert.Equal(logo, Attribute(job, "VideoLogoOverlayPrefilter", "Filename"));
-                    Assert.Contains("SubtitleFilename=\"" + Path.Combine(InputMedia.Folder, "a.srt") + "\"", job.Serialize(Top.SerializeFormat.FILE));
+                    Assert.Contains("SubtitleFilename=\"" + Path.Combine(Media.Folder, "a.srt") + "\"", job.Serialize(Top.SerializeFormat.FILE));
 
                     // Apply to all copies the selected input's prefilters to the other input, and a
                     // later change in a panel goes to every input.
