@@ -747,7 +747,7 @@ namespace lannera
                 Process p = new Process();
                 p.StartInfo.UseShellExecute = false;
                 // The probe's info goes to stderr, so only stderr is redirected and read.
-                p.StartInfo.FileName = (Application.StartupPath + @"\libraries\realtransform.exe");
+                p.StartInfo.FileName = (Program.BaseDirectory + @"libraries\realtransform.exe");
                 p.StartInfo.Arguments = " -i \"" + filePath + "\"";
                 p.StartInfo.CreateNoWindow = true;   // don't display the cmd window
                 p.StartInfo.RedirectStandardError = true;
@@ -962,7 +962,7 @@ namespace lannera
           
             isFullCPU = commonPreferences.UseFullCPU;
 
-            string controllerJobFolderName = @"C:\temp\";
+            string controllerJobFolderName = Path.GetTempPath();
             if (!Directory.Exists(controllerJobFolderName))
             {
                 Directory.CreateDirectory(controllerJobFolderName);
@@ -987,8 +987,8 @@ namespace lannera
             {
                 pController = new System.Diagnostics.Process();
                 pController.StartInfo.UseShellExecute = false;
-                pController.StartInfo.FileName = "producer.exe";
-                pController.StartInfo.Arguments = "-j " + jobfileName + " -gui";
+                pController.StartInfo.FileName = Program.BaseDirectory + "producer.exe";
+                pController.StartInfo.Arguments = "-j \"" + jobfileName + "\" -gui";
                 pController.StartInfo.CreateNoWindow = true;
                 pController.StartInfo.WorkingDirectory = Application.StartupPath;
                 pController.Start();
@@ -998,9 +998,10 @@ namespace lannera
                 {
                     Thread.Sleep(1000);
                     // The check is by process name, so a producer already running from elsewhere
-                    // also counts as success.
+                    // also counts as success. Under Mono the started controller has another
+                    // name, so the started process itself counts too.
                     Process[] procs = Process.GetProcessesByName ("producer");
-                    if (procs.Length > 0) {
+                    if (procs.Length > 0 || !pController.HasExited) {
                         flag = true;
                         break;
                     }
