@@ -343,7 +343,6 @@ namespace producergui.Tests
                 Assert.True(Until(() => Messages().Contains("注意：输出 2 的码率已调整")));
                 controller.Send(100, "Transcoding is running output 1: 100%");
                 Assert.True(Until(() => Percent(job, 0) == 100));
-                Thread.Sleep(300);
                 Assert.Equal(Top.JobStatus.UNDO, job.Status);
                 Assert.Equal(40, Percent(job, 1));
 
