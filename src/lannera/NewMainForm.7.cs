@@ -440,7 +440,7 @@ namespace lannera
         private bool setRegistryValue(string keyStr, string newValue)
         {
             RegistryKey masterKey = Registry.CurrentUser;
-            RegistryKey subkey = masterKey.OpenSubKey(keyStr, true);
+            RegistryKey subkey = masterKey.CreateSubKey(keyStr);
             if (subkey != null)
             {
                 subkey.SetValue("", newValue);
@@ -546,6 +546,8 @@ namespace lannera
             if (newVersionInfoDlg != null)
             {
                 newVersionInfoDlg.Hide();
+                // A modal dialog ended by Hide leaves its owner disabled under Mono.
+                Enabled = true;
             }
 
             string trackUpgrade = "Unkonwn";
@@ -614,6 +616,8 @@ namespace lannera
         private void autoUpgradeEntry()
         {
             System.Threading.Thread.Sleep(1000);
+            // The check answers through BeginInvoke, which needs the window's handle.
+            while (!IsHandleCreated && !IsDisposed) System.Threading.Thread.Sleep(100);
             upgrade(true);
         }
 

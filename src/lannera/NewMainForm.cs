@@ -49,7 +49,7 @@ namespace lannera
         private const string INSTALLERURL = "INSTALLERURL";
         private const string RELEASENOTEURL = "RELEASENOTEURL";
 
-        private const string upgradeInstallerFileName = @"C:\temp\RealProducerHD_Upgrade_Setup.exe";
+        private static readonly string upgradeInstallerFileName = Path.Combine(Path.GetTempPath(), "RealProducerHD_Upgrade_Setup.exe");
         private const string skipVerRegkey = @"Software\RealProducer HD\UpgradeSkipVersion";
         private const string laterRemindRegkey = @"Software\RealProducer HD\UpgradeLaterRemind";
         /// <summary>
@@ -417,6 +417,11 @@ namespace lannera
             miniWindow.MouseEnter += miniWindow_MouseEnter;
             miniWindow.MouseDown += miniWindow_MouseDown;
             miniWindow.MouseUp += miniWindow_MouseUp;
+
+            maxWindow.MouseLeave += maxWindow_MouseLeave;
+            maxWindow.MouseEnter += maxWindow_MouseEnter;
+            maxWindow.MouseDown += maxWindow_MouseDown;
+            maxWindow.MouseUp += maxWindow_MouseUp;
 
             toolStripButtonInput.MouseLeave += toolStripButtonInput_MouseLeave;
             toolStripButtonInput.MouseEnter += toolStripButtonInput_MouseEnter;
