@@ -31,7 +31,7 @@ namespace producergui.Tests
             {
                 Gui.Run(delegate
                 {
-                    Assert.Contains("14.1.0.0", Offer(AutoCheck, "buttonLaterRemind"));
+                    Assert.Contains("14.1.0.0", Offer(LaunchCheck, "buttonLaterRemind"));
                     Assert.StartsWith("14.1.0.0;", (string)Registry.CurrentUser.OpenSubKey(LaterKey).GetValue(""));
                     Assert.True(Gui.Window.Enabled);
                     Assert.Null(Offer(AutoCheck, null));
@@ -177,9 +177,22 @@ namespace producergui.Tests
             return Gui.Dialogs[before];
         }
 
-        static Func<bool> AutoCheck()
+        /// <summary>
+        /// The check thread that the window starts as it opens (it waits 1 s first).
+        /// </summary>
+        static Func<bool> LaunchCheck()
         {
             Thread thread = new Thread(() => Call(Gui.Window, "autoUpgradeEntry"));
+            thread.Start();
+            return () => !thread.IsAlive;
+        }
+
+        /// <summary>
+        /// The same check, without the wait.
+        /// </summary>
+        static Func<bool> AutoCheck()
+        {
+            Thread thread = new Thread(() => Call(Gui.Window, "upgrade", true));
             thread.Start();
             return () => !thread.IsAlive;
         }
