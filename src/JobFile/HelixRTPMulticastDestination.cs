@@ -54,6 +54,7 @@ namespace JobFile
 				Streamname = Streamname,
 				MulticastAddress = MulticastAddress,
 				MulticastPort = MulticastPort,
+				Transport = Transport,
 				ReconnectInterval = ReconnectInterval,
 				AcceptResends = AcceptResends,
 				StatisticsUpdateInterval = StatisticsUpdateInterval,
@@ -99,6 +100,7 @@ namespace JobFile
 			// Odd ports are raised by one to make them even, e.g. 5005 becomes 5006.
 			if ((MulticastPort & 1) == 1)		// must be an even port
 				MulticastPort++;
+			Transport = TextToTransport(node.GetAttributeString("", "Transport", ""));
 			MulticastTTL = node.GetAttributeInt("", "MulticastTTL", 16);
 			EncoderAddress = node.GetAttributeString("", "EncoderAddress", "");
 			SDPFilename = node.GetAttributeString("", "SDPFilename", "");

@@ -19,8 +19,7 @@ namespace JobFile
     public bool SupportAdvancedSettings;
 
     /// <summary>
-    /// Transport and SupportAdvancedSettings are not copied, so a clone keeps the defaults for
-    /// those two fields.
+    /// SupportAdvancedSettings is not copied, so a clone keeps its default.
     /// </summary>
     public override Destination Clone()
     {
@@ -33,6 +32,7 @@ namespace JobFile
       // HelixRTPPushDestination settings.
       dest.Address = Address;
       dest.Port = Port;
+      dest.Transport = Transport;
       dest.ReconnectInterval = ReconnectInterval;
       dest.AcceptResends = AcceptResends;
       dest.StatisticsUpdateInterval = StatisticsUpdateInterval;
@@ -63,6 +63,7 @@ namespace JobFile
       // port such as 5004 stays as it is.
       if ((Port & 1) == 1)
         Port++;
+      Transport = TextToTransport(node.GetAttributeString("", "Transport", ""));
 
       // The advanced attributes are read only when SupportAdvancedSettings is set before loading;
       // otherwise they keep their current values.

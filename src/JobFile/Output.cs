@@ -240,7 +240,12 @@ namespace JobFile
                             destination = new HelixPullDestination();
                             break;
                         case "rtppushserver":
-                            destination = new HelixRTPPushDestination();
+                            // The same xsi:type is an RTP push with RTSP announce when
+                            // EnableRTSPAnnounce is true, as the template loader reads it.
+                            if (destinationNode.GetAttributeBool("", "EnableRTSPAnnounce", false))
+                                destination = new HelixRTPRTSPDestination();
+                            else
+                                destination = new HelixRTPPushDestination();
                             break;
                         case "rtpmulticastserver":
                             destination = new HelixRTPMulticastDestination();

@@ -2035,11 +2035,13 @@ namespace lannera
         public void updateIntputSourceFiles()
         {
             listviewInput.Items.Clear();
-            // One row per job in listJobs order, so a row index is also a listJobs index.
-            foreach (JobFile.Top job in JobFile.JobMan.jobMan.listJobs)
+            // One row per file row of the input tab, in its order, so a row index is also an
+            // index into listInputs, whose rows hold the jobs. A job whose input is not a file
+            // shows an empty name.
+            foreach (InputFileComboSet input in InputSourceControl.InputSource.listInputs)
             {
-                string filename = job.InputSection.GetFileInput().Filename;
-                listviewInput.Items.Add(filename);
+                JobFile.FileInput file = input.job.InputSection.GetFileInput();
+                listviewInput.Items.Add(file != null ? file.Filename : "");
             }
         }
 
@@ -2051,7 +2053,7 @@ namespace lannera
                 selectedIndex = listviewInput.SelectedIndices[0];
                 // Selecting an input switches the current job. JobFileToWidgets then resets
                 // SelectedOutput if it belongs to the previous job.
-                JobFile.JobMan.jobMan.selectedJob = JobFile.JobMan.jobMan.listJobs[selectedIndex];
+                JobFile.JobMan.jobMan.selectedJob = InputSourceControl.InputSource.listInputs[selectedIndex].job;
                 JobFileToWidgets();
             }
         }

@@ -1012,8 +1012,27 @@ namespace lannera
 
 		private void OpenAudienceSettingsAdvisor()
 		{
+			if (audienceSettingsAdvisor.Visible) {
+				return;
+			}
 
+			this.SuspendLayout();
 
+			// The reverse of CloseAudienceSettingsAdvisor: the form grows by the advisor's height
+			// and every other control moves down to make room for it at the top.
+			int offset = this.audienceSettingsAdvisor.Size.Height;
+
+			this.Height += offset;
+
+			// move all controls down
+			foreach (Control control in this.Controls) {
+				if (control != this.audienceSettingsAdvisor) {
+					control.Location = new Point(control.Location.X, control.Location.Y + offset);
+				}
+			}
+
+			this.audienceSettingsAdvisor.Visible = true;
+			this.ResumeLayout();
 		}
 
 		private void ApplyErrorsToAudienceSettingsAdvisor()
