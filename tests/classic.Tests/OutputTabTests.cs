@@ -383,6 +383,66 @@ namespace classic.Tests
         }
 
         [Fact]
+        public void AnOutputWithTwoAudiencesAServerOfEachTypeEditedInItsDialogAndMetadataIsSavedAndOpenedWhole()
+        {
+            Classic.Run(delegate
+            {
+                List<string> recentFiles = Classic.RecentFiles;
+                try
+                {
+                    Output output = OutputTab.AddOutput("RA/RV");
+                    OutputTab.Answer(dialog =>
+                    {
+                        ListBox list = OutputTab.Get<ListBox>(dialog, "listAudiences");
+                        list.SelectedIndex = list.Items.IndexOf("Mobile 360p");
+                        OutputTab.Press(dialog, "buttonOK");
+                    });
+                    OutputTab.Press(Tab, "buttonAddAudience");
+                    OutputTab.Answer(dialog =>
+                    {
+                        OutputTab.Get<PersistentComboBox>(dialog, "persistentValue").Text = "Holiday";
+                        OutputTab.Press(dialog, "buttonOK");
+                    });
+                    OutputTab.Press(Tab, "buttonAddMetadata");
+                    for (int i = 0; i < ServerTypes.Length; i++)
+                    {
+                        OutputTab.AddDestination(ServerTypes[i], ServerTypes[i]);
+                        string name = "Server " + i;
+                        OutputTab.Answer(dialog =>
+                        {
+                            Control panel = OutputTab.Get<Control>(dialog, "VisibleChild");
+                            OutputTab.Get<TextBox>(panel, "comboBoxName").Text = name;
+                            // The multicast templates leave the group address to the user.
+                            if (name == "Server 2")
+                                OutputTab.Get<ComboBox>(panel, "comboBoxAddress").Text = "127.0.0.1";
+                            if (name == "Server 6")
+                                OutputTab.Get<ComboBox>(panel, "comboBoxMulticastAddress").Text = "127.0.0.1";
+                            OutputTab.Press(panel, "buttonOK");
+                        });
+                        OutputTab.Call(Tab, "buttonEditDestination_Click", null, EventArgs.Empty);
+                    }
+
+                    string path = Path.Combine(Classic.Folder, "servers.rpjf");
+                    Classic.AnswerFile(path);
+                    Classic.Click("saveAsToolStripMenuItem");
+                    string saved = Job.Serialize(Top.SerializeFormat.FILE);
+                    Classic.NewJob();
+                    Classic.Window.OnOpen(path, true);
+                    Assert.Equal(saved, Job.Serialize(Top.SerializeFormat.FILE));
+                    Output opened = Job.OutputSection.Outputs.Single();
+                    Assert.Equal(new[] { "HD 720p", "Mobile 360p" }, opened.Audiences.Select(a => a.Name));
+                    Assert.Equal(Enumerable.Range(0, 7).Select(i => "Server " + i), opened.Destinations.Select(d => d.Name));
+                    Assert.Equal(output.Destinations.Select(d => d.GetType()), opened.Destinations.Select(d => d.GetType()));
+                    Assert.Equal("Holiday", opened.ClipInfo.GetEntry("Title"));
+                }
+                finally
+                {
+                    Classic.RecentFiles = recentFiles;
+                }
+            });
+        }
+
+        [Fact]
         public void MetadataIsAddedEditedCopiedAndRemoved()
         {
             Classic.Run(delegate
