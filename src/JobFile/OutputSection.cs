@@ -255,6 +255,9 @@ namespace JobFile
             {
                 foreach (Audience template in audienceTemplates)
                 {
+                    // A template file that failed to load is listed as null.
+                    if (template == null)
+                        continue;
                     // A template matches either the preference name itself or that name with the
                     // user-defined suffix, ignoring case, so templates the user saved still match
                     // their preference entry.

@@ -12,8 +12,8 @@ using Xunit;
 namespace classic.Tests
 {
     /// <summary>
-    /// The rules under the Output tab's jobs: unique names, each server type's save and load,
-    /// passwords, the audience advisor and metadata copies.
+    /// The rules under the Output tab's jobs: unique names, unreadable templates, each server
+    /// type's save and load, passwords, the audience advisor and metadata copies.
     /// </summary>
     public class OutputTabRulesTests : IDisposable
     {
@@ -34,15 +34,19 @@ namespace classic.Tests
             {
                 Output first = OutputTab.AddOutput("RA/RV");
                 Output second = OutputTab.AddOutput("MP3");
+                ListView outputs = OutputTab.Get<ListView>(OutputTab.Tab, "listviewOutput");
                 Classic.Answer(DialogResult.OK);
                 LabelEditEventArgs rename = new LabelEditEventArgs(1, first.Name);
-                OutputTab.Call(OutputTab.Tab, "listviewOutput_AfterLabelEdit", null, rename);
+                OutputTab.Call(OutputTab.Tab, "listviewOutput_AfterLabelEdit", outputs, rename);
                 Assert.Equal("Output already exists: 输出 '" + first.Name + "' 已经存在：输出的名称必须是唯一的。", Classic.Dialogs.Last());
                 Assert.True(rename.CancelEdit);
                 Assert.NotEqual(first.Name, second.Name);
-                OutputTab.Call(OutputTab.Get<Control>(OutputTab.Get<ListView>(OutputTab.Tab, "listviewOutput"), "item_control"), "CancelEdit", OutputTab.Get<ListView>(OutputTab.Tab, "listviewOutput").Items[1]);
+                // The name is offered for editing again; Escape leaves it.
+                TextBox edit = OutputTab.Get<TextBox>(OutputTab.Get<Control>(outputs, "item_control"), "edit_text_box");
+                Assert.True(edit.Visible);
+                OutputTab.Call(edit, "OnKeyDown", new KeyEventArgs(Keys.Escape));
 
-                OutputTab.Get<ListView>(OutputTab.Tab, "listviewOutput").Items[0].Selected = true;
+                outputs.Items[0].Selected = true;
                 OutputTab.Answer(dialog =>
                 {
                     ListBox list = OutputTab.Get<ListBox>(dialog, "listAudiences");
@@ -85,6 +89,27 @@ namespace classic.Tests
                 OutputTab.Call(template, "buttonOK_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.None, template.DialogResult);
                 Assert.Equal("模板名称无效: 模板名称包含无效字符", Classic.Dialogs.Last());
+            });
+        }
+
+        [Fact]
+        public void AnAudienceTemplateThatCannotBeReadIsReportedAndNewOutputsStillGetTheirDefaultAudience()
+        {
+            Classic.Run(delegate
+            {
+                string broken = OutputTab.TemplateFile("audiences", "Broken.rpad");
+                File.WriteAllText(broken, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Audience");
+                try
+                {
+                    Classic.Answer(DialogResult.OK);
+                    Output output = OutputTab.AddOutput("RA/RV");
+                    Assert.StartsWith("不能加载编码设置模板: 文件: ", Classic.Dialogs.Last());
+                    Assert.Equal(new[] { "HD 720p" }, output.Audiences.Select(a => a.Name));
+                }
+                finally
+                {
+                    File.Delete(broken);
+                }
             });
         }
 
