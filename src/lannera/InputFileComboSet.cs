@@ -133,14 +133,14 @@ namespace lannera
 			// 
 			this.MaskedEndTime.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
 			this.MaskedEndTime.Location = new System.Drawing.Point(159, 48 + yoff);
-			// The mask spans days through milliseconds. For example, "00d 01h 02m 03.500s" is
-			// 3723.5 seconds if MaskedDurationToDouble sums the fields.
-			this.MaskedEndTime.Mask = "00d 00h 00m 00.000s";
+			// The mask spans hours through milliseconds, the layout of DoubleToMaskedDuration and
+			// MaskedDurationToDouble. For example, "01h 02m 03.500s" is 3723.5 seconds.
+			this.MaskedEndTime.Mask = "00h 00m 00.000s";
 			this.MaskedEndTime.Name = "maskedEndTime";
 			this.MaskedEndTime.Size = new System.Drawing.Size(134, 21);
 			this.MaskedEndTime.TabIndex = 35;
-			// With ExcludePromptAndLiterals, Text holds only the 11 digits of "ddhhmmssSSS", so
-			// eleven zeros means a duration of zero.
+			// With ExcludePromptAndLiterals, Text holds only the 9 digits of "hhmmssSSS", so
+			// zeros mean a duration of zero.
 			this.MaskedEndTime.Text = "00000000000";
 			this.MaskedEndTime.TextMaskFormat = System.Windows.Forms.MaskFormat.ExcludePromptAndLiterals;
 			this.MaskedEndTime.TextChanged += new System.EventHandler(this.maskedEndTime_TextChanged);
@@ -149,7 +149,7 @@ namespace lannera
 			// 
 			this.MaskedStartTime.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
 			this.MaskedStartTime.Location = new System.Drawing.Point(159, 25 + yoff);
-			this.MaskedStartTime.Mask = "00d 00h 00m 00.000s";
+			this.MaskedStartTime.Mask = "00h 00m 00.000s";
 			this.MaskedStartTime.Name = "maskedStartTime";
 			this.MaskedStartTime.Size = new System.Drawing.Size(134, 21);
 			this.MaskedStartTime.TabIndex = 33;

@@ -141,7 +141,7 @@ namespace lannera {
             this.maskedSDPNoMediaTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSDPNoMediaTimeout.Location = new System.Drawing.Point(211, 71);
             this.maskedSDPNoMediaTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSDPNoMediaTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedSDPNoMediaTimeout.Mask = "00h 00m 00.000s";
             this.maskedSDPNoMediaTimeout.Name = "maskedSDPNoMediaTimeout";
             this.maskedSDPNoMediaTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedSDPNoMediaTimeout.TabIndex = 31;
@@ -164,7 +164,7 @@ namespace lannera {
             this.maskedSDPNoMediaReportingInterval.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSDPNoMediaReportingInterval.Location = new System.Drawing.Point(211, 39);
             this.maskedSDPNoMediaReportingInterval.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSDPNoMediaReportingInterval.Mask = "00d 00h 00m 00.000s";
+            this.maskedSDPNoMediaReportingInterval.Mask = "00h 00m 00.000s";
             this.maskedSDPNoMediaReportingInterval.Name = "maskedSDPNoMediaReportingInterval";
             this.maskedSDPNoMediaReportingInterval.Size = new System.Drawing.Size(140, 22);
             this.maskedSDPNoMediaReportingInterval.TabIndex = 21;
@@ -187,7 +187,7 @@ namespace lannera {
             this.maskedSDPMediaConnectionTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSDPMediaConnectionTimeout.Location = new System.Drawing.Point(211, 7);
             this.maskedSDPMediaConnectionTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSDPMediaConnectionTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedSDPMediaConnectionTimeout.Mask = "00h 00m 00.000s";
             this.maskedSDPMediaConnectionTimeout.Name = "maskedSDPMediaConnectionTimeout";
             this.maskedSDPMediaConnectionTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedSDPMediaConnectionTimeout.TabIndex = 11;
@@ -284,7 +284,7 @@ namespace lannera {
             this.maskedRTSPConnectionRetryDuration.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPConnectionRetryDuration.Location = new System.Drawing.Point(211, 103);
             this.maskedRTSPConnectionRetryDuration.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPConnectionRetryDuration.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPConnectionRetryDuration.Mask = "00h 00m 00.000s";
             this.maskedRTSPConnectionRetryDuration.Name = "maskedRTSPConnectionRetryDuration";
             this.maskedRTSPConnectionRetryDuration.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPConnectionRetryDuration.TabIndex = 41;
@@ -307,7 +307,7 @@ namespace lannera {
             this.maskedRTSPConnectionRetryInterval.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPConnectionRetryInterval.Location = new System.Drawing.Point(211, 71);
             this.maskedRTSPConnectionRetryInterval.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPConnectionRetryInterval.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPConnectionRetryInterval.Mask = "00h 00m 00.000s";
             this.maskedRTSPConnectionRetryInterval.Name = "maskedRTSPConnectionRetryInterval";
             this.maskedRTSPConnectionRetryInterval.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPConnectionRetryInterval.TabIndex = 31;
@@ -330,7 +330,7 @@ namespace lannera {
             this.maskedRTSPResponseTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPResponseTimeout.Location = new System.Drawing.Point(211, 39);
             this.maskedRTSPResponseTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPResponseTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPResponseTimeout.Mask = "00h 00m 00.000s";
             this.maskedRTSPResponseTimeout.Name = "maskedRTSPResponseTimeout";
             this.maskedRTSPResponseTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPResponseTimeout.TabIndex = 21;
@@ -353,7 +353,7 @@ namespace lannera {
             this.maskedRTSPConnectionTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPConnectionTimeout.Location = new System.Drawing.Point(211, 7);
             this.maskedRTSPConnectionTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPConnectionTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPConnectionTimeout.Mask = "00h 00m 00.000s";
             this.maskedRTSPConnectionTimeout.Name = "maskedRTSPConnectionTimeout";
             this.maskedRTSPConnectionTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPConnectionTimeout.TabIndex = 11;
@@ -450,7 +450,7 @@ namespace lannera {
             this.maskedRTSPAnnounceNoMediaTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPAnnounceNoMediaTimeout.Location = new System.Drawing.Point(211, 103);
             this.maskedRTSPAnnounceNoMediaTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPAnnounceNoMediaTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPAnnounceNoMediaTimeout.Mask = "00h 00m 00.000s";
             this.maskedRTSPAnnounceNoMediaTimeout.Name = "maskedRTSPAnnounceNoMediaTimeout";
             this.maskedRTSPAnnounceNoMediaTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPAnnounceNoMediaTimeout.TabIndex = 41;
@@ -473,7 +473,7 @@ namespace lannera {
             this.maskedRTSPAnnounceNoMediaReportingInterval.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPAnnounceNoMediaReportingInterval.Location = new System.Drawing.Point(211, 71);
             this.maskedRTSPAnnounceNoMediaReportingInterval.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPAnnounceNoMediaReportingInterval.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPAnnounceNoMediaReportingInterval.Mask = "00h 00m 00.000s";
             this.maskedRTSPAnnounceNoMediaReportingInterval.Name = "maskedRTSPAnnounceNoMediaReportingInterval";
             this.maskedRTSPAnnounceNoMediaReportingInterval.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPAnnounceNoMediaReportingInterval.TabIndex = 31;
@@ -496,7 +496,7 @@ namespace lannera {
             this.maskedRTSPAnnounceMediaConnectionTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPAnnounceMediaConnectionTimeout.Location = new System.Drawing.Point(211, 39);
             this.maskedRTSPAnnounceMediaConnectionTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPAnnounceMediaConnectionTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPAnnounceMediaConnectionTimeout.Mask = "00h 00m 00.000s";
             this.maskedRTSPAnnounceMediaConnectionTimeout.Name = "maskedRTSPAnnounceMediaConnectionTimeout";
             this.maskedRTSPAnnounceMediaConnectionTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPAnnounceMediaConnectionTimeout.TabIndex = 21;
@@ -519,7 +519,7 @@ namespace lannera {
             this.maskedRTSPAnnounceListenTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedRTSPAnnounceListenTimeout.Location = new System.Drawing.Point(211, 7);
             this.maskedRTSPAnnounceListenTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedRTSPAnnounceListenTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedRTSPAnnounceListenTimeout.Mask = "00h 00m 00.000s";
             this.maskedRTSPAnnounceListenTimeout.Name = "maskedRTSPAnnounceListenTimeout";
             this.maskedRTSPAnnounceListenTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedRTSPAnnounceListenTimeout.TabIndex = 11;
@@ -616,7 +616,7 @@ namespace lannera {
             this.maskedSAPAnnounceNoMediaTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSAPAnnounceNoMediaTimeout.Location = new System.Drawing.Point(211, 103);
             this.maskedSAPAnnounceNoMediaTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSAPAnnounceNoMediaTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedSAPAnnounceNoMediaTimeout.Mask = "00h 00m 00.000s";
             this.maskedSAPAnnounceNoMediaTimeout.Name = "maskedSAPAnnounceNoMediaTimeout";
             this.maskedSAPAnnounceNoMediaTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedSAPAnnounceNoMediaTimeout.TabIndex = 41;
@@ -639,7 +639,7 @@ namespace lannera {
             this.maskedSAPAnnounceNoMediaReportingInterval.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSAPAnnounceNoMediaReportingInterval.Location = new System.Drawing.Point(211, 71);
             this.maskedSAPAnnounceNoMediaReportingInterval.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSAPAnnounceNoMediaReportingInterval.Mask = "00d 00h 00m 00.000s";
+            this.maskedSAPAnnounceNoMediaReportingInterval.Mask = "00h 00m 00.000s";
             this.maskedSAPAnnounceNoMediaReportingInterval.Name = "maskedSAPAnnounceNoMediaReportingInterval";
             this.maskedSAPAnnounceNoMediaReportingInterval.Size = new System.Drawing.Size(140, 22);
             this.maskedSAPAnnounceNoMediaReportingInterval.TabIndex = 31;
@@ -662,7 +662,7 @@ namespace lannera {
             this.maskedSAPAnnounceMediaConnectionTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSAPAnnounceMediaConnectionTimeout.Location = new System.Drawing.Point(211, 39);
             this.maskedSAPAnnounceMediaConnectionTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSAPAnnounceMediaConnectionTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedSAPAnnounceMediaConnectionTimeout.Mask = "00h 00m 00.000s";
             this.maskedSAPAnnounceMediaConnectionTimeout.Name = "maskedSAPAnnounceMediaConnectionTimeout";
             this.maskedSAPAnnounceMediaConnectionTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedSAPAnnounceMediaConnectionTimeout.TabIndex = 21;
@@ -685,7 +685,7 @@ namespace lannera {
             this.maskedSAPannounceListenTimeout.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedSAPannounceListenTimeout.Location = new System.Drawing.Point(211, 7);
             this.maskedSAPannounceListenTimeout.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.maskedSAPannounceListenTimeout.Mask = "00d 00h 00m 00.000s";
+            this.maskedSAPannounceListenTimeout.Mask = "00h 00m 00.000s";
             this.maskedSAPannounceListenTimeout.Name = "maskedSAPannounceListenTimeout";
             this.maskedSAPannounceListenTimeout.Size = new System.Drawing.Size(140, 22);
             this.maskedSAPannounceListenTimeout.TabIndex = 11;

@@ -72,8 +72,8 @@ namespace lannera {
             // input kind could be loaded into one panel and saved from another.
             if(networkRTSPAnnounceInput != null) {
                 panelToShow = panelRTSPAnnounce;
-                // The masks are "00d 00h 00m 00.000s" and use ExcludePromptAndLiterals. That means
-                // Text holds just the 11 digits, e.g. "01020304005" for 01d 02h 03m 04.005s. The
+                // The masks are "00h 00m 00.000s" and use ExcludePromptAndLiterals. That means
+                // Text holds just the 9 digits, e.g. "020304005" for 02h 03m 04.005s. The
                 // string assigned here has to match that digit layout.
                 this.maskedRTSPAnnounceListenTimeout.Text = Utils.DoubleToMaskedDuration(networkRTSPAnnounceInput.RTSPAnnounceListenTimeout, false);
                 this.maskedRTSPAnnounceMediaConnectionTimeout.Text = Utils.DoubleToMaskedDuration(networkRTSPAnnounceInput.MediaConnectionTimeout, false);

@@ -219,7 +219,7 @@ namespace lannera
             // 
             this.maskedDuration.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedDuration.Location = new System.Drawing.Point(134, 52);
-            this.maskedDuration.Mask = "00d 00h 00m 00s";
+            this.maskedDuration.Mask = "00h 00m 00s";
             this.maskedDuration.Name = "maskedDuration";
             this.maskedDuration.Size = new System.Drawing.Size(100, 20);
             this.maskedDuration.TabIndex = 26;
@@ -1072,8 +1072,8 @@ namespace lannera
             if (cinput == null)
                 return;
 
-            // The mask excludes literals, so the text holds only the eight digits of days, hours,
-            // minutes and seconds, for example "00010230".
+            // The mask excludes literals, so the text holds only the six digits of hours, minutes
+            // and seconds, for example "010230".
             double val = Utils.MaskedDurationToDouble(maskedDuration.Text);
 
             cinput.Duration = val;

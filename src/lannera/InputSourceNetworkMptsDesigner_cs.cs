@@ -131,7 +131,7 @@ namespace lannera
             this.maskedDuration.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.maskedDuration.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedDuration.Location = new System.Drawing.Point(101, 88);
-            this.maskedDuration.Mask = "00d 00h 00m 00s";
+            this.maskedDuration.Mask = "00h 00m 00s";
             this.maskedDuration.Name = "maskedDuration";
             this.maskedDuration.Size = new System.Drawing.Size(100, 20);
             this.maskedDuration.TabIndex = 75;

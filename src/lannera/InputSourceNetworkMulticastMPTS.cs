@@ -40,8 +40,8 @@ namespace lannera
             comboAudioID.Text = networkInput.AudioID;
             comboVideoID.Text = networkInput.VideoID;
             checkDuration.Checked = networkInput.DurationEnabled;
-            // Gives eight digits, two each for days, hours, minutes and seconds, to match the
-            // mask.
+            // Gives nine digits, hours, minutes, seconds and milliseconds; the mask keeps the
+            // first six.
             maskedDuration.Text = Utils.DoubleToMaskedDuration(networkInput.Duration,false);
             comboLocalInterface.Text = networkInput.LocalInterface;
             DisableCheckFormValues--;

@@ -120,7 +120,7 @@ namespace lannera {
          // 
          this.maskedEndTime.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
          this.maskedEndTime.Location = new System.Drawing.Point(101, 127);
-         this.maskedEndTime.Mask = "00d 00h 00m 00.000s";
+         this.maskedEndTime.Mask = "00h 00m 00.000s";
          this.maskedEndTime.Name = "maskedEndTime";
          this.maskedEndTime.Size = new System.Drawing.Size(134, 22);
          this.maskedEndTime.TabIndex = 31;
@@ -132,7 +132,7 @@ namespace lannera {
          // 
          this.maskedStartTime.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
          this.maskedStartTime.Location = new System.Drawing.Point(101, 106);
-         this.maskedStartTime.Mask = "00d 00h 00m 00.000s";
+         this.maskedStartTime.Mask = "00h 00m 00.000s";
          this.maskedStartTime.Name = "maskedStartTime";
          this.maskedStartTime.Size = new System.Drawing.Size(134, 22);
          this.maskedStartTime.TabIndex = 21;
@@ -348,8 +348,8 @@ namespace lannera {
 			networkInput.Password             = textPassword.Text;
          networkInput.SavePassword         = checkSavePassword.Checked;
          networkInput.StartPositionEnabled = checkStartTimeEnabled.Checked;
-			// The mask excludes prompt and literals, so the text is 11 digits, for example
-			// "01020304500" for 1d 02h 03m 04.500s.
+			// The mask excludes prompt and literals, so the text is 9 digits, for example
+			// "020304500" for 02h 03m 04.500s.
 			networkInput.StartPosition        = Utils.MaskedDurationToDouble(maskedStartTime.Text);
          networkInput.EndPositionEnabled   = checkEndTimeEnabled.Checked;
 			networkInput.EndPosition          = Utils.MaskedDurationToDouble(maskedEndTime.Text);
