@@ -32,8 +32,8 @@ namespace lannera
         }
 
         // List of all known extensions by the file chooser dialog
-        public static string[] AllowedInputExtensions = new string[] { ".aif", "aifc", ".aiff", ".avi", ".dv", ".mpg", ".mpeg", ".m1v", ".mp2", ".mp3", ".mpa", ".mpv2", ".m3u", ".and", ".mov", ".qt", ".au", ".wav", ".wma",
-            ".wmv", ".3gp", ".asf", ".mp4", "m4a", ".snd", ".vob", ".divx", ".ivf", ".rle", ".vwp", ".mpe", "rm", "rmvb", "rv", "ra", ".avs"};
+        public static string[] AllowedInputExtensions = new string[] { ".aif", ".aifc", ".aiff", ".avi", ".dv", ".mpg", ".mpeg", ".m1v", ".mp2", ".mp3", ".mpa", ".mpv2", ".m3u", ".and", ".mov", ".qt", ".au", ".wav", ".wma",
+            ".wmv", ".3gp", ".asf", ".mp4", ".m4a", ".snd", ".vob", ".divx", ".ivf", ".rle", ".vwp", ".mpe", ".rm", ".rmvb", ".rv", ".ra", ".avs"};
 
         // Decoded SKU settings from the license file
         public static string MachineID = "Unknown";
