@@ -396,5 +396,17 @@ namespace lannera
 		{
 			MessageBox.Show("TBD DragDrop");
 		}
+
+		/// <summary>
+		/// Makes the given job this row's own and shows it: its file name, which counts as the
+		/// last applied one, and its start and end times. The job must be the selected one.
+		/// </summary>
+		public void ShowJob(JobFile.Top top)
+		{
+			job = top;
+			m_old_filename = job.InputSection.GetFileInput().Filename;
+			ComboInputFile.Text = m_old_filename;
+			context.TimelineChanged();
+		}
 	}
 }

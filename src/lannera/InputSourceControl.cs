@@ -463,6 +463,7 @@ namespace lannera
             InputFileComboSet input = new InputFileComboSet(this);
             input.AddToControler(tabFile.Controls);
             input.job = JobMan.jobMan.selectedJob;
+            JobMan.jobMan.listJobs.Add(input.job);
             listInputs.Add(input);
             input.InitComponent(INPUT_COMBO_START_OFF);
 
@@ -727,7 +728,13 @@ namespace lannera
                 {
                     JobFile.FileInput finput = JobMan.jobMan.selectedJob.InputSection.GetFileInput();
                     DisableCheckFormValues++;
-
+                    // A selected job that no row holds (after New, Open or an edit in the XML tab)
+                    // takes the place of the first row's job, in the rows and in listJobs.
+                    if (!listInputs.Exists(delegate (InputFileComboSet row) { return row.job == JobMan.jobMan.selectedJob; }))
+                    {
+                        JobMan.jobMan.listJobs[JobMan.jobMan.listJobs.IndexOf(listInputs[0].job)] = JobMan.jobMan.selectedJob;
+                        listInputs[0].ShowJob(JobMan.jobMan.selectedJob);
+                    }
                     DisableCheckFormValues--;
                 }
                 break;
