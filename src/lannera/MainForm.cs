@@ -851,14 +851,14 @@ namespace lannera
         }
 
         /// <summary>
-        /// Resets the output, crop and trim defaults after an input change. A file input must
-        /// exist, because its Filename is read unconditionally.
+        /// Resets the output, crop and trim defaults after an input change. Only a named file input
+        /// gets a default output.
         /// </summary>
         public void ResetInputOutputAndPrefilterSettingsToDefaults(bool resolutionChangedOnly)
         {
             FileInput file = JobMan.jobMan.selectedJob.InputSection.GetFileInput();
             // add default output
-            if (JobMan.jobMan.selectedJob.OutputSection.Outputs.Count == 0 && file.Filename != "") {
+            if (JobMan.jobMan.selectedJob.OutputSection.Outputs.Count == 0 && file != null && file.Filename != "") {
                 JobMan.jobMan.selectedJob.OutputSection.AddNewOutputWithDefaults(
                         JobMan.jobMan.selectedJob, Output.OutputTypeEnum.RA_RV, "auto");
             }
