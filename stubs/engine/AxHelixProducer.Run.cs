@@ -75,6 +75,7 @@ namespace AxHelixProducerLib
                 string line;
                 while ((line = process.StandardOutput.ReadLine()) != null)
                 {
+                    ReadStatistics(number, line);
                     long microseconds;
                     if (!line.StartsWith("out_time_us=") || !long.TryParse(line.Substring(12), NumberStyles.Integer, CultureInfo.InvariantCulture, out microseconds))
                         continue;

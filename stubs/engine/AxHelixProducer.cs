@@ -133,7 +133,6 @@ namespace AxHelixProducerLib
         public bool IsRunning { get; private set; }
         public SourceProperties sourceProperties { get; private set; }
         public object Statistics { get { return this; } }
-        public JobStatistics JobStats { get; private set; }
 
         readonly SynchronizationContext uiContext;
         string jobXml = "";
@@ -143,7 +142,6 @@ namespace AxHelixProducerLib
         {
             uiContext = SynchronizationContext.Current;
             sourceProperties = new SourceProperties();
-            JobStats = new JobStatistics();
         }
 
         public void BeginInit()
@@ -199,16 +197,6 @@ namespace AxHelixProducerLib
         public ValidationReturn ValidateJob(string xml, bool fix)
         {
             return new ValidationReturn { Valid = 1 };
-        }
-
-        public object GetAudioDevices()
-        {
-            return new object[0];
-        }
-
-        public object GetVideoDevices()
-        {
-            return new object[0];
         }
 
         public object GetAudioDeviceDialogNames(int device)
@@ -319,7 +307,7 @@ namespace AxHelixProducerLib
             try
             {
                 ProcessStartInfo info = new ProcessStartInfo("ffprobe",
-                    "-v error -show_entries format=duration:stream=codec_name,codec_type,width,height,avg_frame_rate,channels,bits_per_sample -of default=noprint_wrappers=1 \"" + path + "\"");
+                    "-v error -show_entries format=duration:stream=codec_name,codec_type,width,height,avg_frame_rate,channels,sample_fmt,bits_per_sample -of default=noprint_wrappers=1 \"" + path + "\"");
                 info.UseShellExecute = false;
                 info.RedirectStandardOutput = true;
                 info.CreateNoWindow = true;
@@ -379,8 +367,14 @@ namespace AxHelixProducerLib
                             break;
                         properties.AudioSource.Channels = ChannelsName(ParseInt(value));
                         break;
-                    case "bits_per_sample":
+                    case "sample_fmt":
                         if (type != "audio")
+                            break;
+                        properties.AudioSource.BitDepth = SampleBits(value);
+                        break;
+                    case "bits_per_sample":
+                        // Compressed audio has none; its decoded sample format gave the depth.
+                        if (type != "audio" || ParseInt(value) == 0)
                             break;
                         properties.AudioSource.BitDepth = ParseInt(value);
                         break;
@@ -425,6 +419,21 @@ namespace AxHelixProducerLib
             if (parts.Length > 1 && (!double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out denominator) || denominator == 0))
                 return 0;
             return numerator / denominator;
+        }
+
+        /// <summary>
+        /// The bit depth of an ffmpeg sample format ("s16", "fltp", ...): 0 for an unknown one.
+        /// </summary>
+        static int SampleBits(string format)
+        {
+            switch (format.TrimEnd('p'))
+            {
+                case "u8": return 8;
+                case "s16": return 16;
+                case "s32": case "flt": return 32;
+                case "s64": case "dbl": return 64;
+            }
+            return 0;
         }
 
         static string ChannelsName(int channels)
