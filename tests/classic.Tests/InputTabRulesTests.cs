@@ -26,7 +26,7 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                Widgets.Reset();
+                InputWidgets.Reset();
                 Classic.RecentFiles = recentFiles;
             });
         }
@@ -41,42 +41,42 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                InputFileComboSet row = Widgets.Rows[0];
-                FileInput file = Widgets.Job.InputSection.GetFileInput();
+                InputFileComboSet row = InputWidgets.Rows[0];
+                FileInput file = InputWidgets.Job.InputSection.GetFileInput();
                 file.StartTimeEnabled = true;
                 foreach (double seconds in new[] { 1.5, 59.999, 5400.25, 359999.999 })
                 {
                     file.StartTime = seconds;
-                    Widgets.Input.TimelineChanged();
+                    InputWidgets.Input.TimelineChanged();
                     Assert.Equal(seconds, file.StartTime);
                 }
                 Assert.Equal("99h 59m 59.999s", Shown(row.MaskedStartTime));
                 row.MaskedStartTime.Text = "013000250";
                 Assert.Equal(5400.25, file.StartTime);
 
-                Widgets.ShowTab("tabCaptureDevice");
-                CaptureInput capture = Widgets.Job.InputSection.GetCaptureInput();
+                InputWidgets.ShowTab("tabCaptureDevice");
+                CaptureInput capture = InputWidgets.Job.InputSection.GetCaptureInput();
                 capture.Duration = 5405;
-                Widgets.Input.JobFileToWidgets();
-                Assert.Equal("01h 30m 05s", Shown(Widgets.Get<MaskedTextBox>(Widgets.Input, "maskedDuration")));
+                InputWidgets.Input.JobFileToWidgets();
+                Assert.Equal("01h 30m 05s", Shown(InputWidgets.Get<MaskedTextBox>(InputWidgets.Input, "maskedDuration")));
                 Assert.Equal(5405, capture.Duration);
 
-                Widgets.ShowTab("tabNetworkCapture");
-                Widgets.Get<ComboBox>(Widgets.Input, "comboInputType").SelectedIndex = 0;
-                NetworkRTSPInput rtsp = (NetworkRTSPInput)Widgets.Job.InputSection.CurrentInput;
+                InputWidgets.ShowTab("tabNetworkCapture");
+                InputWidgets.Get<ComboBox>(InputWidgets.Input, "comboInputType").SelectedIndex = 0;
+                NetworkRTSPInput rtsp = (NetworkRTSPInput)InputWidgets.Job.InputSection.CurrentInput;
                 rtsp.EndPositionEnabled = true;
                 rtsp.EndPosition = 5400.25;
                 rtsp.ConnectionRetryDuration = 7200.5;
-                Widgets.Input.JobFileToWidgets();
-                UserControl control = Widgets.Get<UserControl>(Widgets.Input, "controlNetworkRTSP");
-                Assert.Equal("01h 30m 00.250s", Shown(Widgets.Get<MaskedTextBox>(control, "maskedEndTime")));
-                Widgets.Get<CheckBox>(control, "checkSavePassword").Checked = true;
+                InputWidgets.Input.JobFileToWidgets();
+                UserControl control = InputWidgets.Get<UserControl>(InputWidgets.Input, "controlNetworkRTSP");
+                Assert.Equal("01h 30m 00.250s", Shown(InputWidgets.Get<MaskedTextBox>(control, "maskedEndTime")));
+                InputWidgets.Get<CheckBox>(control, "checkSavePassword").Checked = true;
                 Assert.Equal(5400.25, rtsp.EndPosition);
                 string shown = null;
                 Classic.Answer(delegate (Form form)
                 {
-                    shown = Shown(Widgets.Get<MaskedTextBox>(form, "maskedRTSPConnectionRetryDuration"));
-                    Widgets.Get<Button>(form, "buttonOK").PerformClick();
+                    shown = Shown(InputWidgets.Get<MaskedTextBox>(form, "maskedRTSPConnectionRetryDuration"));
+                    InputWidgets.Get<Button>(form, "buttonOK").PerformClick();
                 });
                 new InputSourceAdvancedProperties(rtsp);
                 Assert.Equal("02h 00m 00.500s", shown);
@@ -89,25 +89,25 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                InputFileComboSet row = Widgets.Rows[0];
+                InputFileComboSet row = InputWidgets.Rows[0];
                 foreach (string name in new[] { "notes.txt", "x.farm", "y.cobra", "z.mp4v" })
                 {
-                    Widgets.Type(row, name);
+                    InputWidgets.Type(row, name);
                     Assert.Equal("", row.ComboInputFile.Text);
                     Assert.Equal("", row.job.InputSection.GetFileInput().Filename);
                     Assert.False((bool)Classic.Call("IsValidDragAndDropFilename", name));
                 }
                 foreach (string name in new[] { "a.MP4", "b.rmvb", "c.ra", "d.m4a", "e.aifc" })
                 {
-                    Widgets.Type(row, name);
+                    InputWidgets.Type(row, name);
                     Assert.Equal(name, row.job.InputSection.GetFileInput().Filename);
                     Assert.True((bool)Classic.Call("IsValidDragAndDropFilename", name));
                 }
 
                 // Of several files chosen in a row's dialog, the first fills that row and each
                 // other allowed one a new row.
-                Widgets.Call(Widgets.Input, "fileChooserButton_FilenameChosen", new List<string> { "f.wav", "g.doc", "h.mov" }, row.FileChooserButton);
-                Assert.Equal(new[] { "f.wav", "h.mov" }, Widgets.Rows.Select(r => r.job.InputSection.GetFileInput().Filename));
+                InputWidgets.Call(InputWidgets.Input, "fileChooserButton_FilenameChosen", new List<string> { "f.wav", "g.doc", "h.mov" }, row.FileChooserButton);
+                Assert.Equal(new[] { "f.wav", "h.mov" }, InputWidgets.Rows.Select(r => r.job.InputSection.GetFileInput().Filename));
             });
         }
 
@@ -129,13 +129,13 @@ namespace classic.Tests
                 File.WriteAllText(path, job.Serialize(Top.SerializeFormat.FILE));
 
                 Classic.Window.OnOpen(path, true);
-                NetworkRTSPInput opened = (NetworkRTSPInput)Widgets.Job.InputSection.CurrentInput;
+                NetworkRTSPInput opened = (NetworkRTSPInput)InputWidgets.Job.InputSection.CurrentInput;
                 Assert.Equal(new object[] { "127.0.0.1", 8554, "live", "user", "secret", true, NetworkRTSPInput.TransportEnum.TCP, "lo", true, 90.0, false, 5.0, 6.0, 7.0, 8.0 },
                     new object[] { opened.Address, opened.Port, opened.Streamname, opened.Username, opened.Password, opened.SavePassword, opened.Transport, opened.LocalInterface,
                         opened.StartPositionEnabled, opened.StartPosition, opened.EndPositionEnabled, opened.ResponseTimeout, opened.RTSPConnectionTimeout, opened.ConnectionRetryInterval, opened.ConnectionRetryDuration });
-                UserControl control = Widgets.Get<UserControl>(Widgets.Input, "controlNetworkRTSP");
-                Assert.Equal("127.0.0.1", Widgets.Get<Control>(control, "comboAddress").Text);
-                Assert.Equal(8554, Widgets.Get<NumericUpDown>(control, "numericPort").Value);
+                UserControl control = InputWidgets.Get<UserControl>(InputWidgets.Input, "controlNetworkRTSP");
+                Assert.Equal("127.0.0.1", InputWidgets.Get<Control>(control, "comboAddress").Text);
+                Assert.Equal(8554, InputWidgets.Get<NumericUpDown>(control, "numericPort").Value);
 
                 string[] fields = { "ProgramID", "AudioID", "VideoID", "DurationEnabled", "Duration", "MediaConnectionTimeout", "NoMediaReportingInterval", "NoMediaTimeout" };
                 object[] values = { "1", "2", "3", true, 60.0, 4.0, 5.0, 6.0 };
@@ -166,8 +166,8 @@ namespace classic.Tests
                 File.WriteAllText(path, job.Serialize(Top.SerializeFormat.FILE));
                 Classic.AnswerFile(path);
                 Classic.Click("toolbarOpen");
-                Top opened = Widgets.Job;
-                InputFileComboSet row = Widgets.Rows[0];
+                Top opened = InputWidgets.Job;
+                InputFileComboSet row = InputWidgets.Rows[0];
                 Assert.Same(opened, row.job);
                 Assert.Equal(new[] { opened }, JobMan.jobMan.listJobs);
                 Assert.Equal("opened.mp4", row.ComboInputFile.Text);
@@ -175,8 +175,8 @@ namespace classic.Tests
                 Assert.Equal("00h 00m 02.500s", Shown(row.MaskedStartTime));
                 Assert.False(opened.IsDirty());
 
-                Widgets.Type(row, "typed.mp4");
-                Assert.Same(opened, Widgets.Job);
+                InputWidgets.Type(row, "typed.mp4");
+                Assert.Same(opened, InputWidgets.Job);
                 Assert.Equal("typed.mp4", opened.InputSection.GetFileInput().Filename);
 
                 TextBox xml = Classic.Field<TextBox>("textXml");
@@ -185,12 +185,12 @@ namespace classic.Tests
                 xml.Text = xml.Text.Replace("typed.mp4", "edited.mp4");
                 Classic.Click("inputSettingsTabToolStripMenuItem");
                 Assert.Equal("edited.mp4", row.ComboInputFile.Text);
-                Assert.Same(Widgets.Job, row.job);
+                Assert.Same(InputWidgets.Job, row.job);
                 Classic.Call("textXml_KeyDown", xml, new KeyEventArgs(Keys.Control | Keys.T));
 
                 Classic.NewJob();
                 Assert.Equal("", row.ComboInputFile.Text);
-                Assert.Equal(new[] { Widgets.Job }, JobMan.jobMan.listJobs);
+                Assert.Equal(new[] { InputWidgets.Job }, JobMan.jobMan.listJobs);
             });
         }
     }

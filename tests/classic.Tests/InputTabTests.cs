@@ -15,7 +15,7 @@ namespace classic.Tests
     /// Reaches into the classic window's input and monitor controls: their fields, handlers and
     /// keys.
     /// </summary>
-    static class Widgets
+    static class InputWidgets
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
@@ -110,7 +110,7 @@ namespace classic.Tests
     {
         public void Dispose()
         {
-            Classic.Run(Widgets.Reset);
+            Classic.Run(InputWidgets.Reset);
         }
 
         [Fact]
@@ -118,25 +118,25 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                Top first = Widgets.Rows[0].job;
-                Assert.Same(Widgets.Job, first);
-                Widgets.Get<Button>(Widgets.Input, "buttonAddInputSource").PerformClick();
-                Widgets.Get<Button>(Widgets.Input, "buttonAddInputSource").PerformClick();
-                Assert.Equal(3, Widgets.Rows.Count);
-                Assert.Equal(Widgets.Rows.Select(row => row.job), JobMan.jobMan.listJobs);
-                Assert.Same(Widgets.Rows[2].job, Widgets.Job);
-                Assert.True(Widgets.Rows[2].ComboInputFile.Top > Widgets.Rows[1].ComboInputFile.Top);
+                Top first = InputWidgets.Rows[0].job;
+                Assert.Same(InputWidgets.Job, first);
+                InputWidgets.Get<Button>(InputWidgets.Input, "buttonAddInputSource").PerformClick();
+                InputWidgets.Get<Button>(InputWidgets.Input, "buttonAddInputSource").PerformClick();
+                Assert.Equal(3, InputWidgets.Rows.Count);
+                Assert.Equal(InputWidgets.Rows.Select(row => row.job), JobMan.jobMan.listJobs);
+                Assert.Same(InputWidgets.Rows[2].job, InputWidgets.Job);
+                Assert.True(InputWidgets.Rows[2].ComboInputFile.Top > InputWidgets.Rows[1].ComboInputFile.Top);
 
                 // The last row's delete selects the row before it.
-                Widgets.Rows[2].buttonRemoveInputSource.PerformClick();
-                Assert.Equal(2, Widgets.Rows.Count);
-                Assert.Same(Widgets.Rows[1].job, Widgets.Job);
+                InputWidgets.Rows[2].buttonRemoveInputSource.PerformClick();
+                Assert.Equal(2, InputWidgets.Rows.Count);
+                Assert.Same(InputWidgets.Rows[1].job, InputWidgets.Job);
 
-                Widgets.Get<Button>(Widgets.Input, "buttonRemoveOutput").PerformClick();
-                Assert.Single(Widgets.Rows);
-                Assert.Equal(new[] { Widgets.Rows[0].job }, JobMan.jobMan.listJobs);
-                Assert.NotSame(first, Widgets.Job);
-                Assert.Same(Widgets.Rows[0].job, Widgets.Job);
+                InputWidgets.Get<Button>(InputWidgets.Input, "buttonRemoveOutput").PerformClick();
+                Assert.Single(InputWidgets.Rows);
+                Assert.Equal(new[] { InputWidgets.Rows[0].job }, JobMan.jobMan.listJobs);
+                Assert.NotSame(first, InputWidgets.Job);
+                Assert.Same(InputWidgets.Rows[0].job, InputWidgets.Job);
             });
         }
 
@@ -146,19 +146,19 @@ namespace classic.Tests
             Classic.Run(delegate
             {
                 string ten = Classic.Media("ten", 10), seven = Classic.Media("seven", 7), three = Classic.Media("three", 3);
-                Widgets.Type(Widgets.Rows[0], ten);
-                Widgets.Input.createInputComboSet();
+                InputWidgets.Type(InputWidgets.Rows[0], ten);
+                InputWidgets.Input.createInputComboSet();
                 Classic.AnswerFile(seven);
-                Widgets.Rows[1].FileChooserButton.PerformClick();
+                InputWidgets.Rows[1].FileChooserButton.PerformClick();
                 DataObject data = new DataObject(DataFormats.FileDrop, new[] { three });
                 Classic.Call("OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 Assert.Equal(new[] { ten, seven, three }, JobMan.jobMan.listJobs.Select(job => job.InputSection.GetFileInput().Filename));
-                Assert.Equal(new[] { ten, seven, three }, Widgets.Rows.Select(row => row.ComboInputFile.Text));
-                Assert.True(Widgets.Rows.All(row => row.job.OutputSection.Outputs.Count == 1));
+                Assert.Equal(new[] { ten, seven, three }, InputWidgets.Rows.Select(row => row.ComboInputFile.Text));
+                Assert.True(InputWidgets.Rows.All(row => row.job.OutputSection.Outputs.Count == 1));
 
-                InputFileComboSet second = Widgets.Rows[1];
-                Widgets.Type(second, seven);
-                Assert.True(Widgets.Probed(seven));
+                InputFileComboSet second = InputWidgets.Rows[1];
+                InputWidgets.Type(second, seven);
+                Assert.True(InputWidgets.Probed(seven));
                 second.CheckStartTimeEnabled.Checked = true;
                 second.MaskedStartTime.Text = "000001500";
                 second.CheckEndTimeEnabled.Checked = true;
@@ -166,7 +166,7 @@ namespace classic.Tests
                 string xml = second.job.Serialize(Top.SerializeFormat.FILE);
                 Assert.Contains("StartPosition=\"1.5\"", xml);
                 Assert.Contains("EndPosition=\"6\"", xml);
-                Assert.DoesNotContain("Position", Widgets.Rows[0].job.Serialize(Top.SerializeFormat.FILE));
+                Assert.DoesNotContain("Position", InputWidgets.Rows[0].job.Serialize(Top.SerializeFormat.FILE));
             });
         }
 
@@ -176,32 +176,32 @@ namespace classic.Tests
             Classic.Run(delegate
             {
                 string ten = Classic.Media("ten", 10);
-                Widgets.Type(Widgets.Rows[0], ten);
-                Assert.True(Widgets.Probed(ten));
+                InputWidgets.Type(InputWidgets.Rows[0], ten);
+                Assert.True(InputWidgets.Probed(ten));
                 SourcePropertiesControl properties = Classic.Field<SourcePropertiesControl>("sourceProperties");
-                string[] shown = new[] { "treeAudio", "treeVideo" }.SelectMany(tree => Widgets.Get<TreeView>(properties, tree).Nodes[0].Nodes.Cast<TreeNode>()).Select(node => node.Text).ToArray();
+                string[] shown = new[] { "treeAudio", "treeVideo" }.SelectMany(tree => InputWidgets.Get<TreeView>(properties, tree).Nodes[0].Nodes.Cast<TreeNode>()).Select(node => node.Text).ToArray();
                 Assert.Equal(new[] { "文件名: ten.mp4", "播放时间: 00:10", "格式: aac", "声道: 1 (mono)", "位深度: 32", "格式: mpeg4", "帧频: 10", "帧大小: 160 x 120" }, shown.Where(text => !text.StartsWith("文件大小")).Distinct());
 
                 TimelineControl timeline = Classic.Field<TimelineControl>("timelineMain");
                 Assert.Equal("ten.mp4", timeline.ClipTitle);
                 Assert.Equal(99, timeline.MaxFrame);
                 Assert.True(timeline.Enabled);
-                FileInput input = Widgets.Job.InputSection.GetFileInput();
-                Widgets.Press(Widgets.Get<Control>(timeline, "movableStart"), Keys.Shift | Keys.Right);
-                Widgets.Press(Widgets.Get<Control>(timeline, "movableEnd"), Keys.Shift | Keys.Left);
+                FileInput input = InputWidgets.Job.InputSection.GetFileInput();
+                InputWidgets.Press(InputWidgets.Get<Control>(timeline, "movableStart"), Keys.Shift | Keys.Right);
+                InputWidgets.Press(InputWidgets.Get<Control>(timeline, "movableEnd"), Keys.Shift | Keys.Left);
                 Assert.True(input.StartTimeEnabled && input.EndTimeEnabled);
                 Assert.Equal(timeline.StartFrame / 10.0, input.StartTime);
                 Assert.Equal(timeline.EndFrame / 10.0, input.EndTime);
                 Assert.InRange(input.StartTime, 0.1, 5);
                 Assert.InRange(input.EndTime, 5, 9.9);
-                Assert.True(Widgets.Rows[0].CheckStartTimeEnabled.Checked);
-                Assert.Equal(string.Format("0000{0:00}{1:000}", (int)input.StartTime, Math.Round(input.StartTime * 1000) % 1000), Widgets.Rows[0].MaskedStartTime.Text);
+                Assert.True(InputWidgets.Rows[0].CheckStartTimeEnabled.Checked);
+                Assert.Equal(string.Format("0000{0:00}{1:000}", (int)input.StartTime, Math.Round(input.StartTime * 1000) % 1000), InputWidgets.Rows[0].MaskedStartTime.Text);
 
-                AxHelixProducerLib.AxHelixProducer engine = Widgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer");
-                Widgets.Click(Widgets.Get<Control>(timeline, "imageForward"));
-                Widgets.Click(Widgets.Get<Control>(timeline, "imageForward"));
+                AxHelixProducerLib.AxHelixProducer engine = InputWidgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer");
+                InputWidgets.Click(InputWidgets.Get<Control>(timeline, "imageForward"));
+                InputWidgets.Click(InputWidgets.Get<Control>(timeline, "imageForward"));
                 Assert.Equal(0.2, engine.CurrentInputTime, 3);
-                Widgets.Click(Widgets.Get<Control>(timeline, "imageFastForward"));
+                InputWidgets.Click(InputWidgets.Get<Control>(timeline, "imageFastForward"));
                 Assert.Equal(9.9, engine.CurrentInputTime, 3);
             });
         }
@@ -211,14 +211,14 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                AxHelixProducerLib.AxHelixProducer engine = Widgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer");
-                ComboBox audio = Widgets.Get<ComboBox>(Widgets.Input, "inputAudioDevice");
-                ComboBox video = Widgets.Get<ComboBox>(Widgets.Input, "inputVideoDevice");
+                AxHelixProducerLib.AxHelixProducer engine = InputWidgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer");
+                ComboBox audio = InputWidgets.Get<ComboBox>(InputWidgets.Input, "inputAudioDevice");
+                ComboBox video = InputWidgets.Get<ComboBox>(InputWidgets.Input, "inputVideoDevice");
                 Assert.Equal(new[] { "无" }.Concat(((object[])engine.GetAudioDevices()).Select(d => d.ToString())), audio.Items.Cast<string>());
                 Assert.Equal(new[] { "无" }.Concat(((object[])engine.GetVideoDevices()).Select(d => d.ToString())), video.Items.Cast<string>());
 
-                Widgets.ShowTab("tabCaptureDevice");
-                CaptureInput capture = Widgets.Job.InputSection.GetCaptureInput();
+                InputWidgets.ShowTab("tabCaptureDevice");
+                CaptureInput capture = InputWidgets.Job.InputSection.GetCaptureInput();
                 Assert.NotNull(capture);
                 Assert.Equal(0, audio.SelectedIndex);
 
@@ -231,7 +231,7 @@ namespace classic.Tests
                     video.SelectedIndex = video.Items.Count - 1;
                     Assert.Equal(audio.Items.Count - 2, capture.AudioDeviceIndex);
                     Assert.Equal(video.Items.Count - 2, capture.VideoDeviceIndex);
-                    Assert.Empty(Widgets.Job.OutputSection.Outputs);
+                    Assert.Empty(InputWidgets.Job.OutputSection.Outputs);
                     audio.SelectedIndex = 0;
                     Assert.Equal(-1, capture.AudioDeviceIndex);
                 }
@@ -241,8 +241,8 @@ namespace classic.Tests
                     video.Items.Remove("test video device");
                 }
 
-                Widgets.Get<CheckBox>(Widgets.Input, "checkDuration").Checked = true;
-                MaskedTextBox duration = Widgets.Get<MaskedTextBox>(Widgets.Input, "maskedDuration");
+                InputWidgets.Get<CheckBox>(InputWidgets.Input, "checkDuration").Checked = true;
+                MaskedTextBox duration = InputWidgets.Get<MaskedTextBox>(InputWidgets.Input, "maskedDuration");
                 Assert.True(duration.Enabled);
                 duration.Text = "013005";
                 Assert.True(capture.DurationEnabled);
@@ -255,41 +255,41 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                ComboBox type = Widgets.Get<ComboBox>(Widgets.Input, "comboInputType");
+                ComboBox type = InputWidgets.Get<ComboBox>(InputWidgets.Input, "comboInputType");
                 Assert.Equal(new[] { "MPEG-4/RTSP", "MPEG-1/2 Transport Stream - Unicast", "MPEG-1/2 Transport Stream - Multicast" }, type.Items.Cast<string>());
-                Widgets.ShowTab("tabNetworkCapture");
+                InputWidgets.ShowTab("tabNetworkCapture");
                 type.SelectedIndex = 0;
-                UserControl rtsp = Widgets.Get<UserControl>(Widgets.Input, "controlNetworkRTSP");
+                UserControl rtsp = InputWidgets.Get<UserControl>(InputWidgets.Input, "controlNetworkRTSP");
                 Assert.True(rtsp.Visible);
                 Apply(rtsp, "comboAddress", "127.0.0.1");
                 Apply(rtsp, "numericPort", "8554");
                 Apply(rtsp, "comboStreamName", "live");
-                Widgets.Get<CheckBox>(rtsp, "checkStartTimeEnabled").Checked = true;
+                InputWidgets.Get<CheckBox>(rtsp, "checkStartTimeEnabled").Checked = true;
                 Apply(rtsp, "maskedStartTime", "000130000");
-                string xml = Widgets.Job.Serialize(Top.SerializeFormat.FILE);
+                string xml = InputWidgets.Job.Serialize(Top.SerializeFormat.FILE);
                 foreach (string attribute in new[] { "xsi:type=\"NetworkRTSPInput\"", "Address=\"127.0.0.1\"", "Port=\"8554\"", "Streamname=\"live\"", "StartPosition=\"1:30\"", "ResponseTimeout=\"10\"", "RTSPConnectionTimeout=\"10\"", "ConnectionRetryInterval=\"30\"", "ConnectionRetryDuration=\"1:0:0\"" })
                     Assert.Contains(attribute, xml);
 
                 type.SelectedIndex = 1;
-                UserControl unicast = Widgets.Get<UserControl>(Widgets.Input, "controlNetworkURLUnicast");
+                UserControl unicast = InputWidgets.Get<UserControl>(InputWidgets.Input, "controlNetworkURLUnicast");
                 Assert.True(unicast.Visible && !rtsp.Visible);
                 Apply(unicast, "numericPort", "5004");
-                NetworkMPTSInput mpts = (NetworkMPTSInput)Widgets.Job.InputSection.CurrentInput;
+                NetworkMPTSInput mpts = (NetworkMPTSInput)InputWidgets.Job.InputSection.CurrentInput;
                 Assert.Equal(5004, mpts.Port);
                 Classic.Answer(delegate (Form form)
                 {
-                    Widgets.Get<MaskedTextBox>(form, "maskedSDPNoMediaTimeout").Text = "020000000";
-                    Widgets.Get<Button>(form, "buttonCancel").PerformClick();
+                    InputWidgets.Get<MaskedTextBox>(form, "maskedSDPNoMediaTimeout").Text = "020000000";
+                    InputWidgets.Get<Button>(form, "buttonCancel").PerformClick();
                 });
-                Widgets.Get<Button>(unicast, "buttonAdvanced").PerformClick();
+                InputWidgets.Get<Button>(unicast, "buttonAdvanced").PerformClick();
                 Assert.Equal(3600, mpts.NoMediaTimeout);
                 Classic.Answer(delegate (Form form)
                 {
-                    Widgets.Get<MaskedTextBox>(form, "maskedSDPMediaConnectionTimeout").Text = "000012500";
-                    Widgets.Get<MaskedTextBox>(form, "maskedSDPNoMediaTimeout").Text = "020000000";
-                    Widgets.Get<Button>(form, "buttonOK").PerformClick();
+                    InputWidgets.Get<MaskedTextBox>(form, "maskedSDPMediaConnectionTimeout").Text = "000012500";
+                    InputWidgets.Get<MaskedTextBox>(form, "maskedSDPNoMediaTimeout").Text = "020000000";
+                    InputWidgets.Get<Button>(form, "buttonOK").PerformClick();
                 });
-                Widgets.Get<Button>(unicast, "buttonAdvanced").PerformClick();
+                InputWidgets.Get<Button>(unicast, "buttonAdvanced").PerformClick();
                 Assert.Equal(12.5, mpts.MediaConnectionTimeout);
                 Assert.Equal(7200, mpts.NoMediaTimeout);
                 Assert.Equal(30, mpts.NoMediaReportingInterval);
@@ -301,9 +301,9 @@ namespace classic.Tests
         /// </summary>
         static void Apply(Control control, string field, string text)
         {
-            Control box = Widgets.Get<Control>(control, field);
+            Control box = InputWidgets.Get<Control>(control, field);
             box.Text = text;
-            Widgets.Press(box, Keys.Return);
+            InputWidgets.Press(box, Keys.Return);
         }
 
         [Fact]
@@ -315,27 +315,27 @@ namespace classic.Tests
                 PanelInputDeinterlacePrefilter deinterlace = Classic.Field<PanelInputDeinterlacePrefilter>("PanelInputVideoDeinterlace");
                 int folded = gain.Height;
                 Assert.True(gain.Folded);
-                Widgets.Click(Widgets.Get<PictureBox>(gain, "FoldBox"));
+                InputWidgets.Click(InputWidgets.Get<PictureBox>(gain, "FoldBox"));
                 Assert.False(gain.Folded);
                 Assert.Equal(gain.DesiredSize, gain.Size);
                 Assert.True(deinterlace.Top > gain.Top + folded);
 
-                Widgets.Get<CheckBox>(gain, "checkboxPrefilterEnabled").Checked = true;
-                Widgets.Get<NumericUpDown>(gain, "numericGain").Value = 6;
-                Assert.True(Widgets.Job.InputSection.AudioGainPrefilter.Enabled);
-                Assert.Equal(6, Widgets.Job.InputSection.AudioGainPrefilter.Gain);
-                Widgets.Click(Widgets.Get<Control>(gain, "labelName"));
+                InputWidgets.Get<CheckBox>(gain, "checkboxPrefilterEnabled").Checked = true;
+                InputWidgets.Get<NumericUpDown>(gain, "numericGain").Value = 6;
+                Assert.True(InputWidgets.Job.InputSection.AudioGainPrefilter.Enabled);
+                Assert.Equal(6, InputWidgets.Job.InputSection.AudioGainPrefilter.Gain);
+                InputWidgets.Click(InputWidgets.Get<Control>(gain, "labelName"));
                 Assert.True(gain.Folded);
                 Assert.Equal(folded, gain.Height);
 
                 // Enabling a folded panel unfolds it.
-                Widgets.Get<CheckBox>(deinterlace, "checkboxPrefilterEnabled").Checked = true;
+                InputWidgets.Get<CheckBox>(deinterlace, "checkboxPrefilterEnabled").Checked = true;
                 Assert.False(deinterlace.Folded);
-                Assert.True(Widgets.Job.InputSection.DeinterlacePrefilter.Enabled);
-                Widgets.Click(Widgets.Get<PictureBox>(deinterlace, "FoldBox"));
+                Assert.True(InputWidgets.Job.InputSection.DeinterlacePrefilter.Enabled);
+                InputWidgets.Click(InputWidgets.Get<PictureBox>(deinterlace, "FoldBox"));
 
                 Classic.NewJob();
-                Assert.False(Widgets.Get<CheckBox>(gain, "checkboxPrefilterEnabled").Checked);
+                Assert.False(InputWidgets.Get<CheckBox>(gain, "checkboxPrefilterEnabled").Checked);
             });
         }
     }

@@ -16,7 +16,7 @@ namespace classic.Tests
     {
         public void Dispose()
         {
-            Classic.Run(Widgets.Reset);
+            Classic.Run(InputWidgets.Reset);
         }
 
         static TabPreview Monitor
@@ -26,7 +26,7 @@ namespace classic.Tests
 
         static AxHelixProducerLib.AxHelixProducer Engine
         {
-            get { return Widgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer"); }
+            get { return InputWidgets.Get<AxHelixProducerLib.AxHelixProducer>(typeof(EncoderControl), "Producer"); }
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace classic.Tests
         /// </summary>
         static List<List<string>> Statistics
         {
-            get { return Widgets.Get<List<List<string>>>(Widgets.Get<StatsTable2>(Monitor, "statsTableOutputs"), "_TableRowValues"); }
+            get { return InputWidgets.Get<List<List<string>>>(InputWidgets.Get<StatsTable2>(Monitor, "statsTableOutputs"), "_TableRowValues"); }
         }
 
         /// <summary>
@@ -44,8 +44,8 @@ namespace classic.Tests
         static Top JobWithTwoOutputs(int seconds)
         {
             string clip = Classic.Media("clip" + seconds, seconds);
-            Widgets.Type(Widgets.Rows[0], clip);
-            Top job = Widgets.Job;
+            InputWidgets.Type(InputWidgets.Rows[0], clip);
+            Top job = InputWidgets.Job;
             job.OutputSection.AddNewOutputWithDefaults(job, Output.OutputTypeEnum.RA_RV, "auto").DisableVideo = true;
             Classic.Window.JobFileToWidgets();
             Assert.True(Classic.PumpUntil(() => Classic.Field<ToolStripButton>("toolbarStartJob").Enabled));
@@ -57,25 +57,25 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
-                ListView log = Widgets.Get<ListView>(Monitor, "listviewLog");
-                Widgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
-                Widgets.Type(Widgets.Rows[0], "missing.mp4");
+                ListView log = InputWidgets.Get<ListView>(Monitor, "listviewLog");
+                InputWidgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
+                InputWidgets.Type(InputWidgets.Rows[0], "missing.mp4");
                 Assert.True(Classic.PumpUntil(() => log.Items.Count == 2));
                 Top job = JobWithTwoOutputs(3);
                 Classic.Click("toolbarStartJob");
                 Assert.True(Classic.PumpUntil(() => job.Status == Top.JobStatus.SUCCEED && log.Items.Count == 4));
                 Assert.Equal(new[] { "Error Can't read input missing.mp4", "Error Input error", "Info Encoding started", "Info Encoding stopped" },
                     log.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text + " " + item.SubItems[2].Text));
-                Assert.Equal("任务日志 (2 错误, 0 警告, 2 信息)", Widgets.Get<Label>(Monitor, "labelSummary").Text);
+                Assert.Equal("任务日志 (2 错误, 0 警告, 2 信息)", InputWidgets.Get<Label>(Monitor, "labelSummary").Text);
 
                 log.Items[0].Selected = true;
                 log.Items[2].Selected = true;
-                Widgets.Call(Monitor, "copyToolStripMenuItem_Click", null, EventArgs.Empty);
+                InputWidgets.Call(Monitor, "copyToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(log.Items[0].Text + " Error Can't read input missing.mp4\n" + log.Items[2].Text + " Info Encoding started\n", Clipboard.GetText());
 
-                Widgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
+                InputWidgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
                 Assert.Empty(log.Items);
-                Assert.Equal("任务日志 (0 错误, 0 警告, 0 信息)", Widgets.Get<Label>(Monitor, "labelSummary").Text);
+                Assert.Equal("任务日志 (0 错误, 0 警告, 0 信息)", InputWidgets.Get<Label>(Monitor, "labelSummary").Text);
             });
         }
 
@@ -86,8 +86,8 @@ namespace classic.Tests
             {
                 JobWithTwoOutputs(5);
                 Classic.Click("xmlTabToolStripMenuItem");
-                ComboBox outputs = Widgets.Get<ComboBox>(Monitor, "comboBoxPreviewOutput");
-                ComboBox audiences = Widgets.Get<ComboBox>(Monitor, "comboBoxPreviewAudiences");
+                ComboBox outputs = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewOutput");
+                ComboBox audiences = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewAudiences");
                 Assert.Equal(new[] { "输出 1", "输出 2" }, outputs.Items.Cast<string>());
                 outputs.SelectedIndex = 1;
                 audiences.SelectedIndex = 0;
