@@ -219,7 +219,7 @@ namespace lannera
             // 
             this.maskedDuration.InsertKeyMode = System.Windows.Forms.InsertKeyMode.Overwrite;
             this.maskedDuration.Location = new System.Drawing.Point(134, 52);
-            this.maskedDuration.Mask = "00d 00h 00m 00s";
+            this.maskedDuration.Mask = "00h 00m 00s";
             this.maskedDuration.Name = "maskedDuration";
             this.maskedDuration.Size = new System.Drawing.Size(100, 20);
             this.maskedDuration.TabIndex = 26;
@@ -463,6 +463,7 @@ namespace lannera
             InputFileComboSet input = new InputFileComboSet(this);
             input.AddToControler(tabFile.Controls);
             input.job = JobMan.jobMan.selectedJob;
+            JobMan.jobMan.listJobs.Add(input.job);
             listInputs.Add(input);
             input.InitComponent(INPUT_COMBO_START_OFF);
 
@@ -727,7 +728,13 @@ namespace lannera
                 {
                     JobFile.FileInput finput = JobMan.jobMan.selectedJob.InputSection.GetFileInput();
                     DisableCheckFormValues++;
-
+                    // A selected job that no row holds (after New, Open or an edit in the XML tab)
+                    // takes the place of the first row's job, in the rows and in listJobs.
+                    if (!listInputs.Exists(delegate (InputFileComboSet row) { return row.job == JobMan.jobMan.selectedJob; }))
+                    {
+                        JobMan.jobMan.listJobs[JobMan.jobMan.listJobs.IndexOf(listInputs[0].job)] = JobMan.jobMan.selectedJob;
+                        listInputs[0].ShowJob(JobMan.jobMan.selectedJob);
+                    }
                     DisableCheckFormValues--;
                 }
                 break;
@@ -1072,8 +1079,8 @@ namespace lannera
             if (cinput == null)
                 return;
 
-            // The mask excludes literals, so the text holds only the eight digits of days, hours,
-            // minutes and seconds, for example "00010230".
+            // The mask excludes literals, so the text holds only the six digits of hours, minutes
+            // and seconds, for example "010230".
             double val = Utils.MaskedDurationToDouble(maskedDuration.Text);
 
             cinput.Duration = val;
