@@ -488,24 +488,28 @@ namespace classic.Tests
             Classic.Run(delegate
             {
                 Classic.NewJob();
-                InputFileComboSet row = InputSourceControl.InputSource.listInputs[0];
+                typeof(InputSourceControl).GetMethod("buttonAddInputSource_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(InputSourceControl.InputSource, new object[] { null, EventArgs.Empty });
+                InputFileComboSet row = InputSourceControl.InputSource.listInputs[1];
                 try
                 {
                     row.job.OutputSection.AddNewOutput(Output.OutputTypeEnum.MP3, "auto");
-                    row.ComboInputFile.Text = "first.mp4";
+                    row.ComboInputFile.Text = "second.mp4";
                     ListView inputs = OutputTab.Get<ListView>(Tab, "listviewInput");
-                    Assert.Equal(new[] { "first.mp4" }, OutputTab.Texts(inputs.Items));
+                    Assert.Equal(new[] { "", "second.mp4" }, OutputTab.Texts(inputs.Items));
 
-                    Assert.NotSame(row.job, Job);
                     inputs.Items[0].Selected = true;
+                    Assert.Same(InputSourceControl.InputSource.listInputs[0].job, Job);
+                    inputs.Items[0].Selected = false;
+                    inputs.Items[1].Selected = true;
                     Assert.Same(row.job, Job);
                     Assert.Same(row.job.OutputSection.Outputs[0], TabOutput.SelectedOutput);
                     Assert.Equal("MP3", OutputTab.Get<ListView>(Tab, "listviewOutput").Items[0].SubItems[1].Text);
                 }
                 finally
                 {
-                    row.ComboInputFile.Text = "";
-                    row.job.OutputSection.Outputs.Clear();
+                    row.buttonRemoveInputSource_Click(null, EventArgs.Empty);
+                    Classic.NewJob();
                 }
             });
         }
