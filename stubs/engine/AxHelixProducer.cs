@@ -277,22 +277,8 @@ namespace AxHelixProducerLib
 
         static string FindInputFilename(string xml)
         {
-            XmlDocument document = new XmlDocument();
-            try
-            {
-                document.LoadXml(xml);
-            }
-            catch (XmlException)
-            {
-                return null;
-            }
-            foreach (XmlElement input in document.GetElementsByTagName("Input", "*"))
-            {
-                string type = input.GetAttribute("type", "http://www.w3.org/2001/XMLSchema-instance");
-                if (type.Equals("AVFileInput", StringComparison.OrdinalIgnoreCase))
-                    return input.GetAttribute("Filename");
-            }
-            return null;
+            XmlElement input = FindFileInput(xml);
+            return input == null ? null : input.GetAttribute("Filename");
         }
 
         static SourceProperties Probe(string filename, string directory)
