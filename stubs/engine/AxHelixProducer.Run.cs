@@ -28,9 +28,7 @@ namespace AxHelixProducerLib
             if (IsRunning)
                 return;
             XmlElement input = FindFileInput(jobXml);
-            string path = input == null ? "" : input.GetAttribute("Filename").Replace('\\', '/');
-            if (path != "" && !Path.IsPathRooted(path))
-                path = Path.Combine(Directory.GetCurrentDirectory(), path);
+            string path = input == null ? "" : InputPath(input.GetAttribute("Filename"), Directory.GetCurrentDirectory());
             if (path == "" || !File.Exists(path))
                 throw new InvalidOperationException("The job has no input file to encode.");
 
@@ -172,7 +170,7 @@ namespace AxHelixProducerLib
             }
             foreach (XmlElement input in document.GetElementsByTagName("Input", "*"))
             {
-                if (input.GetAttribute("type", "http://www.w3.org/2001/XMLSchema-instance").Equals("AVFileInput", StringComparison.OrdinalIgnoreCase))
+                if (input.GetAttribute("type", SchemaInstance).Equals("AVFileInput", StringComparison.OrdinalIgnoreCase))
                     return input;
             }
             return null;

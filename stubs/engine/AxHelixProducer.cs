@@ -281,11 +281,19 @@ namespace AxHelixProducerLib
             return input == null ? null : input.GetAttribute("Filename");
         }
 
-        static SourceProperties Probe(string filename, string directory)
+        /// <summary>
+        /// A file input's name as a path here: backslashes are separators, and a relative name is
+        /// in the given folder (the job's).
+        /// </summary>
+        static string InputPath(string filename, string directory)
         {
             string path = filename.Replace('\\', '/');
-            if (!Path.IsPathRooted(path))
-                path = Path.Combine(directory, path);
+            return Path.IsPathRooted(path) ? path : Path.Combine(directory, path);
+        }
+
+        static SourceProperties Probe(string filename, string directory)
+        {
+            string path = InputPath(filename, directory);
             if (!File.Exists(path))
                 return null;
 
