@@ -68,48 +68,23 @@ namespace producergui.Tests
             if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.Visible)
             {
                 Application.Idle -= OnIdle;
-                System.Windows.Forms.Timer dialogTimer = new System.Windows.Forms.Timer();
-                dialogTimer.Interval = 100;
-                dialogTimer.Tick += AnswerDialogs;
-                dialogTimer.Start();
+                ModalDialogs.Watch();
                 shown.Set();
             }
         }
-
-        static readonly Queue<DialogResult> answers = new Queue<DialogResult>();
-        static readonly Dictionary<Form, Stopwatch> waiting = new Dictionary<Form, Stopwatch>();
 
         /// <summary>
         /// The caption and text of each modal dialog (message boxes included) that opened over the
         /// window, in order.
         /// </summary>
-        public static readonly List<string> Dialogs = new List<string>();
+        public static readonly List<string> Dialogs = ModalDialogs.Seen;
 
         /// <summary>
-        /// Queues the answers to the next modal dialogs. A dialog with no queued answer is
-        /// cancelled after five seconds, so that a test can't hang on it.
+        /// Queues the answers to the next modal dialogs (see ModalDialogs).
         /// </summary>
         public static void Answer(params DialogResult[] results)
         {
-            foreach (DialogResult result in results)
-                answers.Enqueue(result);
-        }
-
-        static void AnswerDialogs(object sender, EventArgs e)
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (!form.Modal || !form.Visible)
-                    continue;
-                if (!waiting.ContainsKey(form))
-                    waiting[form] = Stopwatch.StartNew();
-                if (answers.Count == 0 && waiting[form].ElapsedMilliseconds < 5000)
-                    continue;
-                System.Reflection.FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Dialogs.Add(form.Text + ": " + (text != null ? text.GetValue(form) : ""));
-                waiting.Remove(form);
-                form.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
-            }
+            ModalDialogs.Answer(results);
         }
 
         public static void Run(Action action)
@@ -127,15 +102,7 @@ namespace producergui.Tests
         /// </summary>
         public static bool PumpUntil(Func<bool> condition, int timeoutMilliseconds = 20000)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > timeoutMilliseconds)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
+            return ModalDialogs.PumpUntil(condition, timeoutMilliseconds);
         }
     }
 }
