@@ -744,8 +744,6 @@ namespace lannera
                                     output.FileDestination.FileName = strFilename;
                                     listViewOutput.Items[index].SubItems[0].Text = strFilename;
                                 }
-
-                                output.ClipInfo.Clear();
                             }
                         }
                         }

@@ -390,6 +390,7 @@ namespace lannera
                  new Point(218, 62), //右下
                  new Point(0, 62), //左下
             });
+            graphicsPath.CloseFigure();
             this.toolStripButtonInput.Region = new System.Drawing.Region(graphicsPath);
 
 
@@ -404,6 +405,7 @@ namespace lannera
                  new Point(16,31), //箭头
                  new Point(0, 2), //左上
             });
+            graphicsPath1.CloseFigure();
             this.toolStripButtonStart.Region = new System.Drawing.Region(graphicsPath1);
             this.toolStripButtonStop.Region = new System.Drawing.Region(graphicsPath1);
 

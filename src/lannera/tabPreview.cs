@@ -916,7 +916,19 @@ namespace lannera
 
         private void comboBoxPreviewAudiences_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            EncoderControl.SetPreviewedAudience((string)comboBoxPreviewAudiences.SelectedItem);
+            // As with the output, the chosen audience is kept so the next refresh shows it again.
+            string audienceName = (string)comboBoxPreviewAudiences.SelectedItem;
+            EncoderControl.SetPreviewedAudience(audienceName);
+            if (SelectedOutput == null)
+                return;
+            foreach (JobFile.Audience a in SelectedOutput.Audiences)
+            {
+                if (a.Name == audienceName)
+                {
+                    SelectedAudience = a;
+                    break;
+                }
+            }
         }
 
         private void buttonClearLog_Click(object sender, System.EventArgs e)

@@ -245,7 +245,8 @@ namespace AxHelixProducerLib
         /// <summary>
         /// Reads the file input's name from the job and probes it on a worker thread. The result
         /// arrives on the UI thread: the source properties and IsReady, then OnSourceChanged; or,
-        /// for an input that can't be read, an error log message and the input-error event.
+        /// for an input that can't be read, an error log message, OnSourceChanged with empty
+        /// properties and the input-error event.
         /// </summary>
         void ProbeInput(string xml)
         {
@@ -264,6 +265,8 @@ namespace AxHelixProducerLib
                     if (found == null)
                     {
                         RaiseLogMessage(eLogCategory.hxLogCategoryError, "Can't read input " + (filename ?? ""));
+                        if (OnSourceChanged != null)
+                            OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
                         RaiseEvent(eProducerCrtlEventType.hxEventInputError);
                         return;
                     }

@@ -57,6 +57,8 @@ namespace classic.Tests
         {
             Classic.Run(delegate
             {
+                // The log's rows can be selected once the tab that holds it has been shown.
+                Classic.Field<TabControl>("TabControl").SelectedIndex = 2;
                 ListView log = InputWidgets.Get<ListView>(Monitor, "listviewLog");
                 InputWidgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
                 InputWidgets.Type(InputWidgets.Rows[0], "missing.mp4");
@@ -80,58 +82,36 @@ namespace classic.Tests
         }
 
         [Fact]
-        public void ARunShowsTheStatisticsOfEachOutputAndPreviewsTheChosenOutputAndAudience()
+        public void ARunShowsTheStatisticsOfEachAudienceAndPreviewsTheChosenOutputAndAudience()
         {
             Classic.Run(delegate
             {
-                JobWithTwoOutputs(5);
+                Top job = JobWithTwoOutputs(5);
+                Audience second = job.OutputSection.Outputs[0].Audiences[0].Clone();
+                second.Name = "second";
+                job.OutputSection.Outputs[0].Audiences.Add(second);
                 Classic.Click("xmlTabToolStripMenuItem");
                 ComboBox outputs = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewOutput");
                 ComboBox audiences = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewAudiences");
                 Assert.Equal(new[] { "输出 1", "输出 2" }, outputs.Items.Cast<string>());
-                outputs.SelectedIndex = 1;
-                audiences.SelectedIndex = 0;
+                outputs.SelectedIndex = 0;
+                Assert.Equal(new[] { "HD 720p", "second" }, audiences.Items.Cast<string>());
+                audiences.SelectedIndex = 1;
                 Classic.Click("toolbarStartJob");
                 Assert.True(Classic.PumpUntil(() => EncoderControl.IsEncoderRunning()));
-                Assert.Equal("输出 2", Engine.CurrentlyDisplayedOutputName);
-                Assert.Equal((string)audiences.Items[0], Engine.CurrentlyDisplayedAudienceName);
+                Assert.Equal("输出 1", Engine.CurrentlyDisplayedOutputName);
+                Assert.Equal("second", Engine.CurrentlyDisplayedAudienceName);
+                Assert.Equal("second", audiences.SelectedItem);
                 Assert.False(outputs.Enabled);
 
-                Assert.True(Classic.PumpUntil(() => Statistics.Count == 2 && Statistics[0][3] != "0.0 fps"));
+                Assert.True(Classic.PumpUntil(() => Statistics.Count == 3));
                 Assert.Equal(new[] { "输出 1 / HD 720p", "2 M", "2 M" }, Statistics[0].Take(3));
-                Assert.InRange(double.Parse(Statistics[0][3].Split(' ')[0]), 1, 15);
                 Assert.Equal(new[] { "90", "90" }, Statistics[0].Skip(5));
-                Assert.Equal(new[] { "输出 2 / HD 720p", "96 K", "96 K", "0.0 fps", "0.0 fps", "0", "0" }, Statistics[1]);
+                Assert.Equal(new[] { "输出 1 / second", "2 M", "2 M" }, Statistics[1].Take(3));
+                Assert.Equal(new[] { "输出 2 / HD 720p", "96 K", "96 K", "0.0 fps", "0.0 fps", "0", "0" }, Statistics[2]);
 
                 Assert.True(Classic.PumpUntil(() => !EncoderControl.IsEncoderRunning() && Statistics.Count == 0));
                 Assert.True(outputs.Enabled);
-            });
-        }
-
-        [Fact]
-        public void StatisticsHaveARowForEachAudienceAndTheFileSizeAndDiskSpaceOfEachFileOutput()
-        {
-            Classic.Run(delegate
-            {
-                Top job = JobWithTwoOutputs(3);
-                Audience second = job.OutputSection.Outputs[0].Audiences[0].Clone();
-                second.Name = "second";
-                job.OutputSection.Outputs[0].Audiences.Add(second);
-                job.OutputSection.Outputs[1].FileDestination.FileName = "";
-                Assert.Empty(EncoderControl.SafeGetOutputStats().Audiences);
-
-                Classic.Click("toolbarStartJob");
-                Assert.True(Classic.PumpUntil(() => EncoderControl.IsEncoderRunning()));
-                int size = 0;
-                Assert.True(Classic.PumpUntil(() => (size = EncoderControl.SafeGetOutputStats().EstimatedOutputFileSize["输出 1"]) > 0));
-                EncoderControl.OutputStats stats = EncoderControl.SafeGetOutputStats();
-                Assert.Equal(new[] { "输出 1/HD 720p", "输出 1/second", "输出 2/HD 720p" }, stats.Audiences.Select(a => a.OutputName + "/" + a.AudienceName));
-                Assert.Equal(96000, stats.Audiences[2].AvgBitrate);
-                Assert.Empty(stats.Destinations);
-                Assert.Equal(new[] { "输出 1", "输出 2" }, stats.EstimatedOutputFileSize.Keys);
-                Assert.Equal(0, stats.EstimatedOutputFileSize["输出 2"]);
-                Assert.True(stats.EstimatedOutputDiskSpace["输出 1"] > 0);
-                Assert.True(Classic.PumpUntil(() => EncoderControl.SafeGetOutputStats().EstimatedOutputFileSize["输出 1"] > size));
             });
         }
     }

@@ -263,7 +263,7 @@ namespace producergui.Tests
         }
 
         [Fact]
-        public void AnInputTheEngineCannotReadRaisesTheInputError()
+        public void AnInputTheEngineCannotReadRaisesTheInputErrorAndClearsTheProperties()
         {
             Gui.Run(delegate
             {
@@ -272,10 +272,15 @@ namespace producergui.Tests
                 EncoderControl.EncoderEvent += handler;
                 try
                 {
-                    Licence.Apply();
+                    AddAndSelect(0, Media.A);
+                    Assert.True(Timeline.Enabled);
                     Call(W, "addAFile", Path.Combine(Media.Folder, "bad.mp4"));
-                    Assert.True(Gui.PumpUntil(() => inputError));
+                    Assert.True(Gui.PumpUntil(() => inputError && Property("labelFrameSizeContent") == "NA"));
                     Assert.Equal(0, EncoderControl.GetInputProperties().Duration);
+                    Assert.False(Timeline.Enabled);
+                    Assert.Equal("NA", Property("labelDuratioinContent"));
+                    Assert.Equal("NA", Property("labelFramerateContent"));
+                    Assert.Equal("NA", Property("labelFileSizeContent"));
                 }
                 finally
                 {

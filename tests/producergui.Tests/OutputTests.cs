@@ -237,7 +237,7 @@ namespace producergui.Tests
         }
 
         [Fact]
-        public void ApplyToAllCopiesTheSelectedSettingsToEveryOtherOutputOnceConfirmed()
+        public void ApplyToAllCopiesTheSelectedSettingsAndMetadataToEveryOtherOutputOnceConfirmed()
         {
             Gui.Run(delegate
             {
@@ -268,6 +268,16 @@ namespace producergui.Tests
                     Assert.True(other.Audiences[0].IsCompatibleWith(Output.OutputTypeEnum.RA_RV, "auto"));
                     Assert.Equal(".rmhd", Path.GetExtension(other.FileDestination.FileName));
                     Assert.True(second.EnableTwoPass);
+
+                    Call("addMetadata", "标题", "A title");
+                    Call("addMetadata", "作者", "An author");
+                    Assert.Equal("A title", other.ClipInfo.GetEntry(ClipInfo.TITLE));
+                    Assert.Equal("An author", other.ClipInfo.GetEntry(ClipInfo.AUTHOR));
+                    MetadataItem title = Field<List<MetadataItem>>("MetadataList").Single(i => i.labelMatadataName.Text == "标题");
+                    title.textBoxMetadataContent.Modified = true;
+                    title.textBoxMetadataContent.Text = "Another title";
+                    Assert.Equal("Another title", other.ClipInfo.GetEntry(ClipInfo.TITLE));
+                    Assert.Equal("An author", other.ClipInfo.GetEntry(ClipInfo.AUTHOR));
                 }
                 finally
                 {

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using lannera;
@@ -22,5 +23,18 @@ namespace producergui.Tests
             });
         }
 
+        [Fact]
+        public void TheToolbarButtonsAreDrawnWithinTheirOutlines()
+        {
+            Gui.Run(delegate
+            {
+                foreach (string name in new[] { "toolStripButtonInput", "toolStripButtonStart", "toolStripButtonStop" })
+                {
+                    Control button = Gui.Window.Controls.Find(name, true)[0];
+                    using (Graphics graphics = button.CreateGraphics())
+                        Assert.False(button.Region.IsEmpty(graphics), name);
+                }
+            });
+        }
     }
 }
