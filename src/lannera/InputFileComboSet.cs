@@ -139,8 +139,8 @@ namespace lannera
 			this.MaskedEndTime.Name = "maskedEndTime";
 			this.MaskedEndTime.Size = new System.Drawing.Size(134, 21);
 			this.MaskedEndTime.TabIndex = 35;
-			// With ExcludePromptAndLiterals, Text holds only the 9 digits of "hhmmssSSS", so
-			// zeros mean a duration of zero.
+			// With ExcludePromptAndLiterals, Text holds only the digits of "hhmmssSSS". The mask
+			// takes nine of the eleven zeros set here, so the duration starts at zero.
 			this.MaskedEndTime.Text = "00000000000";
 			this.MaskedEndTime.TextMaskFormat = System.Windows.Forms.MaskFormat.ExcludePromptAndLiterals;
 			this.MaskedEndTime.TextChanged += new System.EventHandler(this.maskedEndTime_TextChanged);

@@ -5,10 +5,17 @@ namespace lannera
 {
     public partial class InputSourceNetworkSDP : UserControl
     {
+        FileChooser fileChooser = new FileChooser(FileChooser.TypeEnum.OPEN, null, null, new string[] {
+                    @"SDP Files|*.sdp"
+                    , "All Files|*.*" });
+
+        FileChooser fileChooserTest = new FileChooser(FileChooser.TypeEnum.OPEN, null, null, new string[] {
+                    @"xxSDP Files|*.xxp"
+                    , "All Files|*.*" });
+
         public InputSourceNetworkSDP()
         {
             InitializeComponent();
-            fileChooserButton1.FilenameChosen += new FileChooserButton.FilenameChosenEvent(fileChooserButton1_FilenameChosen);
         }
 
         // set DisableCheckFormValues to non-zero before updating widgets to disable the
@@ -91,11 +98,14 @@ namespace lannera
             ApplyValue();
         }
 
-        private void fileChooserButton1_FilenameChosen(System.Collections.Generic.List<string> filename, FileChooserButton button)
+        private void buttonSDPFilenameBrowse_Click(object sender, EventArgs e)
         {
-            // Only the first chosen file is used.
-            comboSDPFilename.Text = filename[0];
-            ApplyValue();
+            MessageBox.Show(fileChooser.Open());
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(fileChooserTest.Open());
         }
 
         private void buttonAdvanced_Click(object sender, EventArgs e)

@@ -1324,9 +1324,10 @@ namespace lannera
 
         public void OnStartJob()
         {
-            // Start acts only in the READY state, and encodes the job on screen (the selected
-            // job).
-            if (EncoderState == EncoderControl.JobState.JOB_STATE_READY) {
+            // Start acts only in the READY state and only with at least one job, and it always
+            // selects the first job in the list before starting.
+            if (EncoderState == EncoderControl.JobState.JOB_STATE_READY && JobMan.jobMan.listJobs.Count > 0) {
+                JobMan.jobMan.selectedJob = JobMan.jobMan.listJobs[0];
                 EncoderControl.Start();
             }
         }

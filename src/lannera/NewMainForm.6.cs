@@ -452,7 +452,10 @@ namespace lannera
             if (e.Item.Selected)
             {
                 e.Graphics.FillRectangle(new SolidBrush(highlightBackground), reAll);
-                if (e.Item.BackColor != highlightBackground) e.Item.BackColor = highlightBackground;
+                if (e.Item.BackColor != highlightBackground)
+                {
+                    e.Item.BackColor = highlightBackground;
+                }
                 e.DrawBackground();
                 e.Graphics.DrawString(text,
                                       new Font("Microsoft YaHei", 9),
@@ -461,7 +464,10 @@ namespace lannera
             }
             else
             {
-                if (e.Item.BackColor != Color.White) e.Item.BackColor = Color.White;
+                if (e.Item.BackColor != Color.White)
+                {
+                    e.Item.BackColor = Color.White;
+                }
                 e.DrawBackground();
                 e.Graphics.DrawString(text,
                                      new Font("Microsoft YaHei", 9),
@@ -561,7 +567,10 @@ namespace lannera
                 String text = getShortName(e.Item.Text, (292));
                 if (e.Item.Selected)
                 {
-                    if (e.Item.BackColor != highlightBackground) e.Item.BackColor = highlightBackground;
+                    if (e.Item.BackColor != highlightBackground)
+                    {
+                        e.Item.BackColor = highlightBackground;
+                    }
                     e.DrawBackground();
                     e.Graphics.DrawString(text,
                                         new Font("Microsoft YaHei", 9),
@@ -570,7 +579,10 @@ namespace lannera
                 }
                 else
                 {
-                    if (e.Item.BackColor != Color.White) e.Item.BackColor = Color.White;
+                    if (e.Item.BackColor != Color.White)
+                    {
+                        e.Item.BackColor = Color.White;
+                    }
                     e.DrawBackground();
                     // With nothing selected, every unselected row uses plain black text.
                     if (0 == listViewOutput.SelectedIndices.Count)

@@ -617,7 +617,10 @@ namespace lannera
         {
             System.Threading.Thread.Sleep(1000);
             // The check answers through BeginInvoke, which needs the window's handle.
-            while (!IsHandleCreated && !IsDisposed) System.Threading.Thread.Sleep(100);
+            while (!IsHandleCreated && !IsDisposed)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
             upgrade(true);
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Globalization;
@@ -134,8 +135,8 @@ namespace lannera
             // Under Mono a masked box's Text still holds its literals and prompts, for example
             // "01h 30m __.___s", while its TextChanged handlers run; then only the digits and
             // prompts count.
-            if (System.Text.RegularExpressions.Regex.IsMatch(value, "[^0-9 ]"))
-                value = System.Text.RegularExpressions.Regex.Replace(value, "[^0-9_]", "").Replace('_', ' ');
+            if (Regex.IsMatch(value, "[^0-9 ]"))
+                value = Regex.Replace(value, "[^0-9_]", "").Replace('_', ' ');
             // Blanks count as zeros, and the zero padding lets a short mask still yield all four
             // fields. A field that fails to parse reads as 0.
             value = value.Replace(" ", "0");

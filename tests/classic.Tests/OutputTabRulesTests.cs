@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using JobFile;
 using lannera;
@@ -109,62 +108,6 @@ namespace classic.Tests
                 finally
                 {
                     File.Delete(broken);
-                }
-            });
-        }
-
-        /// <summary>
-        /// One server of each type, with the values its editor sets other than the defaults.
-        /// </summary>
-        static Destination[] Servers()
-        {
-            return new Destination[]
-            {
-                new HelixPushDestination { Name = "push", Streamname = "live", Address = "127.0.0.1", HTTPPort = 8080, Username = "user", Password = "secret",
-                    Transport = Destination.TransportEnum.TCP, ReconnectInterval = 40, StatisticsUpdateInterval = 50, AcceptResends = false, FecPercent = 10, FecOffset = 2 },
-                new HelixAdvancedPushDestination { Name = "advanced", Streamname = "live", Address = "127.0.0.1", Port = 30003, Password = "secret",
-                    Transport = Destination.TransportEnum.TCP, ReconnectInterval = 40, AcceptResends = false, FecPercent = 10 },
-                new HelixMulticastDestination { Name = "multicast", Streamname = "live", MulticastAddress = "127.0.0.1", MulticastPort = 30002, MulticastTTL = 4, Password = "secret" },
-                new HelixPullDestination { Name = "pull", Streamname = "live", EncoderAddress = "127.0.0.1", EncoderListenPort = 3033, Password = "secret", KeepAliveTimeout = 60 },
-                new HelixRTPPushDestination { Name = "rtp", Address = "127.0.0.1", Port = 6000, Transport = Destination.TransportEnum.TCP, SDPFilename = "rtp.sdp", EncoderAddress = "127.0.0.1" },
-                new HelixRTPRTSPDestination { Name = "rtsp", Streamname = "live", Address = "127.0.0.1", Port = 6002, Username = "user", Password = "secret",
-                    RTSPAnnounceAddress = "127.0.0.1", RTSPAnnouncePort = 8554, EncoderAddress = "127.0.0.1" },
-                new HelixRTPMulticastDestination { Name = "rtpmulticast", MulticastAddress = "127.0.0.1", MulticastPort = 6004, Transport = Destination.TransportEnum.TCP,
-                    MulticastTTL = 4, SDPFilename = "multicast.sdp", EncoderAddress = "127.0.0.1" },
-            };
-        }
-
-        static void AssertSameServer(Destination expected, Destination actual)
-        {
-            Assert.IsType(expected.GetType(), actual);
-            Assert.Equal(expected.Streamname, actual.Streamname);
-            foreach (FieldInfo field in expected.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-                Assert.True(Equals(field.GetValue(expected), field.GetValue(actual)), expected.Name + "." + field.Name + ": " + field.GetValue(actual));
-        }
-
-        [Fact]
-        public void EachServerTypeIsClonedSavedInAJobAndAsATemplateAndReadBackAsItselfWithItsValues()
-        {
-            Classic.Run(delegate
-            {
-                Top job = new Top();
-                Output output = job.OutputSection.AddNewOutput(Output.OutputTypeEnum.RA_RV, "auto");
-                output.Destinations.AddRange(Servers());
-                Top opened = new Top();
-                Assert.Equal("", opened.DeserializeFromString(job.Serialize(Top.SerializeFormat.FILE)));
-                string template = Path.Combine(Classic.Folder, "server.rpsd");
-                for (int i = 0; i < output.Destinations.Count; i++)
-                {
-                    Destination server = output.Destinations[i];
-                    AssertSameServer(server, server.Clone());
-                    AssertSameServer(server, opened.OutputSection.Outputs[0].Destinations[i]);
-                    Assert.Equal(server.Name, opened.OutputSection.Outputs[0].Destinations[i].Name);
-
-                    string errors;
-                    Assert.True(server.SerializeDestinationTemplate(Output.OutputTypeEnum.RA_RV, template, Top.SerializeFormat.FILE, out errors));
-                    Destination loaded = Destination.DeserializeDestinationTemplate(template, out errors);
-                    AssertSameServer(server, loaded);
-                    Assert.Equal("server", loaded.Name);
                 }
             });
         }

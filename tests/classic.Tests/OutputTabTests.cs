@@ -262,7 +262,7 @@ namespace classic.Tests
                     Audience audience = output.Audiences[1];
                     Assert.Equal("SD 480p", audience.Name);
                     Assert.Same(audience, output.SelectedAudience);
-                    // RealVideo audiences of one output share the first one's picture size.
+                    // rv10 audiences of one output share the first one's picture size.
                     Assert.Equal(1280, audience.VideoStream.OutputWidth);
 
                     OutputTab.Answer(dialog =>

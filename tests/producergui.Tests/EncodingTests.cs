@@ -56,8 +56,7 @@ namespace producergui.Tests
 
         /// <summary>
         /// Waits on the test's thread, while the window's own message loop runs, until the
-        /// condition (checked on the UI thread) holds. (Gui.PumpUntil never returns here once a
-        /// list has rows: their owner-draw handlers set a colour that asks for another paint.)
+        /// condition (checked on the UI thread) holds.
         /// </summary>
         static bool Until(Func<bool> condition, int timeoutMilliseconds = 30000)
         {

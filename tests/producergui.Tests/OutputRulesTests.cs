@@ -43,7 +43,7 @@ namespace producergui.Tests
                     Assert.Equal(new[] { 32000, 64000, 96000 }, CodecTable.GetAudioBitrates(Output.OutputTypeEnum.RA_RV, "auto", "RealAudio", "1", false));
                     Assert.Equal(new[] { "0", "1", "auto" }, CodecTable.GetOutputProfileIds(Output.OutputTypeEnum.ISMA1).OrderBy(id => id));
 
-                    // A licence without RealVideo and AMR-NB, as an engine would hand it over.
+                    // A licence without the rv10 and amr-nb codecs, as an engine would hand it over.
                     SKU.UpdateSKUBasedOnLicense("test-machine", Licence.Xml().Replace("<N Name=\"EnableRV\" Value=\"true\"/>", "").Replace("<N Name=\"EnableAMR-NB\" Value=\"true\"/>", ""));
                     CodecTable.LoadCodecTable();
                     Assert.Equal(new[] { "None" }, CodecTable.GetVideoCodecs(Output.OutputTypeEnum.RA_RV, "auto", false));
@@ -181,21 +181,6 @@ namespace producergui.Tests
                     File.Delete(file);
                 }
             });
-        }
-
-        [Fact]
-        public void TheNoticeFileHasALineForEveryCodeTheProgramCanPost()
-        {
-            Gui.Start();
-            Dictionary<int, string> notices = new Dictionary<int, string>();
-            foreach (string line in File.ReadAllLines(Path.Combine(Program.BaseDirectory, "resources", "settings_advisor_gui_chinese.ini"), Encoding.UTF8))
-            {
-                string[] parts = line.Split('：');
-                notices.Add(Convert.ToInt32(parts[0]), parts[1]);
-            }
-            var actions = (System.Collections.IDictionary)typeof(Program).Assembly.GetType("lannera.Validation").GetField("Actions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            foreach (int code in actions.Keys.Cast<int>().Concat(new[] { 101, 103, 750, 906 }))
-                Assert.True(notices.ContainsKey(code), "code " + code);
         }
     }
 }

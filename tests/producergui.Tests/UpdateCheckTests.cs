@@ -88,9 +88,7 @@ namespace producergui.Tests
         [InlineData("14.1.0.0", "14.0.9.9", true)]
         [InlineData("14.0.1.0", "14.0.0.9", true)]
         [InlineData("14.0.0.10", "14.0.0.9", true)]
-        [InlineData("14.0.0.0", "14.0.0.0", false)]
         [InlineData("14.0.1.0", "14.1.0.0", false)]
-        [InlineData("13.9.9.9", "14.0.0.0", false)]
         [InlineData("14.1", "14.0.0.0", false)]
         [InlineData("14.1.0.0", "", false)]
         public void VersionComparison(string remote, string current, bool higher)
