@@ -144,8 +144,7 @@ namespace AxHelixProducerLib
             {
                 if (done && OnJobDone != null)
                     OnJobDone(this, EventArgs.Empty);
-                if (OnSourceChanged != null)
-                    OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
+                RaiseSourceChanged();
             });
         }
 
@@ -153,8 +152,7 @@ namespace AxHelixProducerLib
         {
             if (OnProgress != null)
                 OnProgress(this, new _IProducerCtrlEvents_OnProgressEvent { lPercentProgress = percent, lfTimeInSeconds = seconds });
-            if (OnSourceChanged != null)
-                OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
+            RaiseSourceChanged();
         }
 
         static XmlElement FindFileInput(string xml)

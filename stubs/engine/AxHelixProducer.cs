@@ -242,6 +242,12 @@ namespace AxHelixProducerLib
                 OnEvent(this, new _IProducerCtrlEvents_OnEventEvent { eEventType = type });
         }
 
+        void RaiseSourceChanged()
+        {
+            if (OnSourceChanged != null)
+                OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
+        }
+
         /// <summary>
         /// Reads the file input's name from the job and probes it on a worker thread. The result
         /// arrives on the UI thread: the source properties and IsReady, then OnSourceChanged; or,
@@ -265,15 +271,13 @@ namespace AxHelixProducerLib
                     if (found == null)
                     {
                         RaiseLogMessage(eLogCategory.hxLogCategoryError, "Can't read input " + (filename ?? ""));
-                        if (OnSourceChanged != null)
-                            OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
+                        RaiseSourceChanged();
                         RaiseEvent(eProducerCrtlEventType.hxEventInputError);
                         return;
                     }
                     sourceProperties = found;
                     IsReady = true;
-                    if (OnSourceChanged != null)
-                        OnSourceChanged(this, new _IProducerCtrlEvents_OnSourceChangedEvent());
+                    RaiseSourceChanged();
                 });
             }) { IsBackground = true }.Start();
         }
