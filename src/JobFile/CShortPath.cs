@@ -51,9 +51,11 @@ namespace JobFile
     }
     string result = "";
     // Segments are appended with no separator after the already built prefix, which ends in a
-    // backslash. -1 is INVALID_HANDLE_VALUE. The find handle is never closed.
-    if (FindFirstFile(str_returnPath + str_list[i], ref wfd) != handle)
+    // backslash. -1 is INVALID_HANDLE_VALUE. The find handle is closed once the data is read.
+    IntPtr hFind = FindFirstFile(str_returnPath + str_list[i], ref wfd);
+    if (hFind != handle)
     {
+     FindClose(hFind);
      //返回的AlternateFileName可能为空
      result = wfd.cAlternateFileName;
      // The short name is empty when the volume has no 8.3 names or the name already fits, so the
@@ -79,6 +81,9 @@ namespace JobFile
 
   [System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
   static extern bool FindNextFile(IntPtr hndFindFile, ref WIN32_FIND_DATA lpFindFileData);  //这里参数必须用ref,因为在外部将初始化该结构
+
+  [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
+  static extern bool FindClose(IntPtr hFindFile);
 
   [Serializable()]
   [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
