@@ -51,12 +51,12 @@ namespace JobFile
 
     public override string GetPassword()
     {
-      return "";
+      return Password;
     }
 
     public override bool GetSavePassword()
     {
-      return false;
+      return SavePassword;
     }
 
     public override bool DeserializeFromTree(XmlNode node)
