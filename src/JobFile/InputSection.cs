@@ -269,7 +269,7 @@ namespace JobFile
                         break;
                 }
                 if (pre != null) {
-                    if (!pre.DeserializeFromTree(prefilterNode)) break;
+                    if (!pre.DeserializeFromTree(prefilterNode)) return false;
                 }
 
                 // The first matching cast wins, so a prefilter lands in exactly one field. Only an
