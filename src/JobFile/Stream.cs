@@ -73,7 +73,6 @@ namespace JobFile
 			if (!stream.DeserializeStreamFromTree(node, quiet, toConstraints))
 				return null;
 
-			stream.Enabled = true;
 			return stream;
 		}
 
