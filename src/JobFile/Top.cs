@@ -34,8 +34,8 @@ namespace JobFile
   /// _ChangeCount is bumped by SetAsChanged, and the timer compares it with _LastChangeCount. Many
   /// changes within one 100 ms tick therefore raise JobfileChanged only once.
   /// </summary>
-  private int _ChangeCount = 0;
-  private int _LastChangeCount = 0;
+  private static int _ChangeCount = 0;
+  private static int _LastChangeCount = 0;
   public delegate void JobfileChangedEvent() ;
   /// <summary>
   /// The event is static, so handlers hear about changes to every Top instance, not just the
@@ -61,8 +61,8 @@ namespace JobFile
    OutputSection = new OutputSection();
    InputSection = new InputSection(this);
 
-   // The timer is static and created by the first Top only. Its Tick handler is bound to that
-   // first instance, so only that instance's change count is ever polled.
+   // The timer is static and created by the first Top only. The change counts are static too, so
+   // changes to any instance are polled.
    if (ChangeTimer == null)
    {
     ChangeTimer = new Timer();
@@ -281,10 +281,13 @@ namespace JobFile
    }
 
 
-   // Any major version other than 1 or 3 returns here without an error, leaving the default
+   // Any major version other than 1 or 3 records an error and returns here, leaving the default
    // sections in place.
    if (MajorVersion != 3)
+   {
+    RecordError(string.Format("不支持的项目文件版本{0}.{1}", MajorVersion, MinorVersion));
     return Errors;
+   }
 
    // special: v3.0 added 2-pass enable to job file
    EnableTwoPass = job.GetAttributeBool("", "EnableTwoPass", true);

@@ -63,9 +63,9 @@ namespace classic.Tests
                 Assert.Contains("Unknown Job File Version", new Top().DeserializeFromString(Versioned("job.3.0").Replace("http://ns.real.com/tools/job.", "urn:other:")));
                 Assert.Contains("This file is not a Job File", new Top().DeserializeFromString("<Other/>"));
 
-                // Other versions are read without an error, and leave the job as it was.
+                // Other versions are refused too, and leave the job as it was.
                 job = new Top();
-                Assert.Equal("", job.DeserializeFromString(Versioned("job.4.0")));
+                Assert.Contains("不支持的项目文件版本4.0", job.DeserializeFromString(Versioned("job.4.0")));
                 Assert.Equal(4, job.MajorVersion);
                 Assert.Equal("", job.InputSection.GetFileInput().Filename);
             });
