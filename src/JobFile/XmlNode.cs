@@ -357,7 +357,7 @@ public class XmlNode {
 			return defaultValue;
 		}
 
-		return float.Parse(child.value, CultureInfo.InvariantCulture);
+		return double.Parse(child.value, CultureInfo.InvariantCulture);
 	}
 
 	public int GetInt (String dottedName, int defaultValue) {
@@ -457,6 +457,7 @@ public class XmlNode {
 	public static string DoubleToDuration (double value) {
 		int
 			days = 0, hours = 0, minutes = 0, seconds = 0;
+		value = Math.Round(value, 3, MidpointRounding.AwayFromZero);
 		int
 			i = (int)value;
 		double

@@ -316,6 +316,11 @@ namespace producergui.Tests
                     FileInput saved = Top.CreateFromString(JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE)).InputSection.GetFileInput();
                     Assert.Equal(input.StartTime, saved.StartTime, 6);
                     Assert.Equal(input.EndTime, saved.EndTime, 6);
+
+                    // A trim a moment short of a whole second is saved as that second.
+                    input.StartTime = 5.9996;
+                    saved = Top.CreateFromString(JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE)).InputSection.GetFileInput();
+                    Assert.Equal(6, saved.StartTime, 6);
                 }
                 finally
                 {
