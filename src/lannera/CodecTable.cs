@@ -1540,8 +1540,7 @@ namespace lannera
             JobFile.Output.OutputTypeEnum outputTypeEnum, string outputProfileId, out string DisplayedCodecName, out string Channels, out int Bitrate, out int SampleRate)
         {
             // When the table yields a codec but no channel with a bitrate and sample rate,
-            // execution falls through to the nominal defaults below. Bitrate is never taken from
-            // the table: on success it stays 0.
+            // execution falls through to the nominal defaults below.
             DisplayedCodecName = "unknown-codec";
             Channels = "unknown-channels";
             Bitrate = 0;
@@ -1563,6 +1562,7 @@ namespace lannera
                             {
                                 foreach (AudioSamplerate samplerate in bitrate.AudioSamplerates.Values)
                                 {
+                                    Bitrate = bitrate.Bitrate;
                                     SampleRate = samplerate.Samplerate;
                                     // Since every bitrate holds a 0 sample rate entry first,
                                     // SampleRate returned here is always 0.
