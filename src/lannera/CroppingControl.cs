@@ -88,6 +88,11 @@ namespace lannera
             this._CroppingRectangle.Size = size;
         }
 
+        private static Rectangle NormalizedRectangle(Rectangle r)
+        {
+            return Rectangle.FromLTRB(Math.Min(r.Left, r.Right), Math.Min(r.Top, r.Bottom), Math.Max(r.Left, r.Right), Math.Max(r.Top, r.Bottom));
+        }
+
         private void UpdateCroppingRectangle()
         {
             this.UpdateCroppingRectangle(this.CroppingRectangleSize);
@@ -125,7 +130,7 @@ namespace lannera
         {
             if (this._CroppingRectangle.Height != 0 && this._CroppingRectangle.Width != 0)
             {
-                e.Graphics.DrawRectangle(this._CroppingPen, this._CroppingRectangle);
+                e.Graphics.DrawRectangle(this._CroppingPen, NormalizedRectangle(this._CroppingRectangle));
             }
 
             if (this._IsLeftMouseButtonDown)
@@ -179,6 +184,7 @@ namespace lannera
                 if (Cursor == Cursors.Cross)
                 {
                     this.UpdateCroppingRectangle();
+                    this._CroppingRectangle = NormalizedRectangle(this._CroppingRectangle);
                 }
                 if (CropSelectionFinished != null)
                 {
@@ -357,7 +363,9 @@ namespace lannera
 
                 int deltaX = _CroppingRectangle.Right - this.MouseClientPosition.X;
 
-                if (deltaX < HitTestMargin && deltaX > -HitTestMargin)
+                if (deltaX < HitTestMargin && deltaX > -HitTestMargin
+                    && this.MouseClientPosition.Y > Math.Min(_CroppingRectangle.Top, _CroppingRectangle.Bottom) - HitTestMargin
+                    && this.MouseClientPosition.Y < Math.Max(_CroppingRectangle.Top, _CroppingRectangle.Bottom) + HitTestMargin)
                 {
                     this._CurrentCursorState = CursorPositionState.Right;
                     return true;
@@ -375,7 +383,9 @@ namespace lannera
 
                 int deltaX = _CroppingRectangle.Left - this.MouseClientPosition.X;
 
-                if (deltaX < HitTestMargin && deltaX > -HitTestMargin)
+                if (deltaX < HitTestMargin && deltaX > -HitTestMargin
+                    && this.MouseClientPosition.Y > Math.Min(_CroppingRectangle.Top, _CroppingRectangle.Bottom) - HitTestMargin
+                    && this.MouseClientPosition.Y < Math.Max(_CroppingRectangle.Top, _CroppingRectangle.Bottom) + HitTestMargin)
                 {
                     this._CurrentCursorState = CursorPositionState.Left;
                     return true;
@@ -393,7 +403,9 @@ namespace lannera
 
                 int deltaX = _CroppingRectangle.Top - this.MouseClientPosition.Y;
 
-                if (deltaX < HitTestMargin && deltaX > -HitTestMargin)
+                if (deltaX < HitTestMargin && deltaX > -HitTestMargin
+                    && this.MouseClientPosition.X > Math.Min(_CroppingRectangle.Left, _CroppingRectangle.Right) - HitTestMargin
+                    && this.MouseClientPosition.X < Math.Max(_CroppingRectangle.Left, _CroppingRectangle.Right) + HitTestMargin)
                 {
                     this._CurrentCursorState = CursorPositionState.Top;
                     return true;
@@ -411,7 +423,9 @@ namespace lannera
 
                 int deltaX = _CroppingRectangle.Bottom - this.MouseClientPosition.Y;
 
-                if (deltaX < HitTestMargin && deltaX > -HitTestMargin)
+                if (deltaX < HitTestMargin && deltaX > -HitTestMargin
+                    && this.MouseClientPosition.X > Math.Min(_CroppingRectangle.Left, _CroppingRectangle.Right) - HitTestMargin
+                    && this.MouseClientPosition.X < Math.Max(_CroppingRectangle.Left, _CroppingRectangle.Right) + HitTestMargin)
                 {
                     this._CurrentCursorState = CursorPositionState.Bottom;
                     return true;
