@@ -100,7 +100,14 @@ namespace lannera
 		{
 			// The list of audiences is shown as one comma-separated string; saving splits the
 			// combo text back on commas.
-			comboBoxDefaultAudience.Text = PreferencesFile.ListToCommaSeparated( typePreferences.Audiences );
+			string audienceText = PreferencesFile.ListToCommaSeparated( typePreferences.Audiences );
+			
+			if ( !string.IsNullOrEmpty(audienceText) && !comboBoxDefaultAudience.Items.Contains(audienceText) )
+			{
+				comboBoxDefaultAudience.Items.Add( audienceText );
+			}
+			
+			comboBoxDefaultAudience.Text = audienceText;
 			
 			comboBoxDefaultOutPutFileName.Text = typePreferences.OutputFilename;
 			
