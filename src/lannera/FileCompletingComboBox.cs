@@ -28,7 +28,7 @@ namespace lannera
             // empty.
             text = Utils.SafeGetDirectoryName(text);
 
-            if (text != null && text != "")
+            if (text != null && text != "" && Directory.Exists(text))
             {
                 // EndsWith is case-sensitive, so files ending in ".RPJF" are not listed.
                 foreach (String file in Directory.GetFiles(text))
