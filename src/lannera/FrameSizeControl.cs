@@ -309,7 +309,8 @@ namespace lannera
 				numericHeight.Value = 32;
 				DisableCheckFormValues--;
 				CheckFormValues();
-				OnFrameSizeChanged(new System.Drawing.Size((int)numericWidth.Value, (int)numericHeight.Value));
+				FrameSize = new System.Drawing.Size((int)numericWidth.Value, (int)numericHeight.Value);
+				OnFrameSizeChanged(FrameSize);
 			}
 			else
 			{
