@@ -881,7 +881,9 @@ namespace lannera
                     MainForm.MainFormInstance.ResetInputOutputAndPrefilterSettingsToDefaults(false);
                 }
 
-                JobMan.jobMan.selectedJob = new Top();
+                finput = JobMan.jobMan.selectedJob.InputSection.GetFileInput();
+                if (finput != null)
+                    finput.Filename = fd.FileName;
             }
         }
 
