@@ -317,6 +317,7 @@ namespace lannera {
 			comboStreamName.Text     = networkInput.Streamname;
 			comboUser.Text           = networkInput.Username;
 			textPassword.Text        = networkInput.Password;
+			checkSavePassword.Checked = networkInput.SavePassword;
 			checkStartTimeEnabled.Checked = networkInput.StartPositionEnabled;
 			maskedStartTime.Text     = Utils.DoubleToMaskedDuration(networkInput.StartPosition,false);
 			checkEndTimeEnabled.Checked = networkInput.EndPositionEnabled;

@@ -136,6 +136,13 @@ namespace classic.Tests
                 UserControl control = InputWidgets.Get<UserControl>(InputWidgets.Input, "controlNetworkRTSP");
                 Assert.Equal("127.0.0.1", InputWidgets.Get<Control>(control, "comboAddress").Text);
                 Assert.Equal(8554, InputWidgets.Get<NumericUpDown>(control, "numericPort").Value);
+                // The panel shows each opened job's save-password flag, which its edits write back.
+                CheckBox savePassword = InputWidgets.Get<CheckBox>(control, "checkSavePassword");
+                Assert.True(savePassword.Checked);
+                rtsp.SavePassword = false;
+                File.WriteAllText(path, job.Serialize(Top.SerializeFormat.FILE));
+                Classic.Window.OnOpen(path, true);
+                Assert.False(savePassword.Checked);
 
                 string[] fields = { "ProgramID", "AudioID", "VideoID", "DurationEnabled", "Duration", "MediaConnectionTimeout", "NoMediaReportingInterval", "NoMediaTimeout" };
                 object[] values = { "1", "2", "3", true, 60.0, 4.0, 5.0, 6.0 };
