@@ -48,6 +48,7 @@ namespace lannera {
             comboStreamName.Text = networkInput.Streamname;
             comboUser.Text = networkInput.Username;
             textPassword.Text = networkInput.Password;
+            checkSavePassword.Checked = networkInput.SavePassword;
             checkDuration.Checked = networkInput.DurationEnabled;
             maskedDuration.Text = Utils.DoubleToMaskedDuration(networkInput.Duration, false);
             
