@@ -765,6 +765,7 @@ namespace lannera
                         break;
                     }
                 }
+                p.StandardError.ReadToEnd();
                 // The wait comes after reading stderr. This way the reader drains the pipe instead
                 // of both sides waiting on each other.
                 p.WaitForExit();
