@@ -83,7 +83,7 @@ namespace lannera
             }
 
             // Both handles are cleared only after the controller has exited, so OnStopJob's wait
-            // loop sees either a live process or null.
+            // loop treats a closed or null handle as an exited controller.
             pController.Close();
             pController.Dispose();
             m_pipeToCmd.Dispose();
@@ -853,12 +853,20 @@ namespace lannera
                 statisticsValue.Add("Status", "Cancel");
                 Mixpanel.getInstance().track("EncJobDone", statisticsValue);
 
-                // The wait ends when ProcessMsg sets pController to null or the process reports
-                // exit. This call blocks the calling thread, which is the UI thread when it comes
-                // from a button.
-                while (pController != null && !pController.HasExited)
+                // The wait ends when ProcessMsg sets pController to null or closes it, or the
+                // process reports exit. This call blocks the calling thread, which is the UI thread
+                // when it comes from a button.
+                Process controller = pController;
+                try
                 {
-                    Thread.Sleep(200);
+                    while (controller != null && !controller.HasExited)
+                    {
+                        Thread.Sleep(200);
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // ProcessMsg closes the handle only after the controller has exited.
                 }
             }
         }
