@@ -538,7 +538,7 @@ namespace lannera
             if (testLabel.Width > size)
             {
                 int tempLenth = tempPath.Length;
-                while (testLabel.Width > size)
+                while (testLabel.Width > size && tempLenth > 0)
                 {
                     tempLenth = tempLenth - 1;
                     tempPath = tempPath.Substring(0, tempLenth);
