@@ -132,6 +132,7 @@ namespace lannera {
             // becomes step 7.
             double gain = (double)numericGain.Value / GainScale;
             Trackbar.Value = (int) gain;
+            if (DisableEvents > 0) return;
             ApplyValue(false);
         }
 
@@ -139,10 +140,12 @@ namespace lannera {
         {
             if (Prefilter == null) return;
             DisableEvents++;
+            bool muteChanged = false;
             if (Prefilter.Muted != checkBoxMute.Checked)
             {
                 Prefilter.Muted = checkBoxMute.Checked;
                 JobFile.JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
+                muteChanged = true;
             }
 
             if (Prefilter.Muted)
@@ -157,6 +160,7 @@ namespace lannera {
                 numericGain.Value = (decimal)Prefilter.Gain;
             }
 
+            if (muteChanged) ApplyValue(true);
             CheckFormValues();
             DisableEvents--;
         }

@@ -394,6 +394,15 @@ namespace producergui.Tests
                     Assert.Equal(logo, Attribute(job, "VideoLogoOverlayPrefilter", "Filename"));
                     Assert.Contains("SubtitleFilename=\"" + Path.Combine(Media.Folder, "a.srt") + "\"", job.Serialize(Top.SerializeFormat.FILE));
 
+                    // Muting one input leaves the next one selected as it was.
+                    CheckBox mute = (CheckBox)Get(Panel("panelInputAudioGainPrefilter"), "checkBoxMute");
+                    mute.Checked = true;
+                    Select(1);
+                    Assert.False(JobMan.jobMan.listJobs[1].InputSection.AudioGainPrefilter.Muted);
+                    Select(0);
+                    Assert.True(mute.Checked);
+                    mute.Checked = false;
+
                     // Apply to all copies the selected input's prefilters to the other input, and a
                     // later change in a panel goes to every input.
                     Top other = JobMan.jobMan.listJobs[1];
