@@ -249,6 +249,7 @@ namespace lannera
 
 			checkResize.Checked = prefilter.ScaleEnabled;
 			numericResizeToPercentage.Value = (decimal)prefilter.Scale;
+			numericAdjustVisibilityPercentage.Value = (decimal)prefilter.Visibility;
 			
 			comboFilename.Text = Prefilter.Filename;
 			fileChooserButton1.Filename = prefilter.Filename;
@@ -455,8 +456,8 @@ namespace lannera
 			// current filter.
 			EncoderControl.ApplyVideoLogoOverlayPrefilterChange(Prefilter.Enabled, Prefilter.Filename, Prefilter.XCoordinateInJobFileSyntax(), Prefilter.YCoordinateInJobFileSyntax(), Prefilter.Visibility, Prefilter.Scale);
 			
-			// Only the positional and appearance values are copied. The other jobs keep their own
-			// coordinate types, so a percent X here may be read as pixels there.
+			// The positional and appearance values are copied together with their coordinate
+			// types and the resize flag, so the other jobs read them in the same units.
 			if (NewMainForm.newMainFormInstance != null && NewMainForm.newMainFormInstance.isApplyToAllInput())
 			{
 				JobFile.VideoLogoOverlayPrefilter prefilterInAnotherJob;
@@ -471,6 +472,9 @@ namespace lannera
 						prefilterInAnotherJob.Filename = Prefilter.Filename;
 						prefilterInAnotherJob.X = Prefilter.X;
 						prefilterInAnotherJob.Y = Prefilter.Y;
+						prefilterInAnotherJob.XCoordinateType = Prefilter.XCoordinateType;
+						prefilterInAnotherJob.YCoordinateType = Prefilter.YCoordinateType;
+						prefilterInAnotherJob.ScaleEnabled = Prefilter.ScaleEnabled;
 						prefilterInAnotherJob.Visibility = Prefilter.Visibility;
 						prefilterInAnotherJob.Scale = Prefilter.Scale;
 						// Other jobs are re-marked UNDO and their status text refreshed only when
@@ -527,6 +531,7 @@ namespace lannera
 		private void comboHorizontalType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ApplyValue(false);
+			CheckFormValues();
 		}
 
 		private void comboVerticalAlignment_SelectedIndexChanged(object sender, EventArgs e)
@@ -543,6 +548,7 @@ namespace lannera
 		private void comboVerticalType_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ApplyValue(false);
+			CheckFormValues();
 		}
 
 		/// <summary>
