@@ -168,10 +168,10 @@ namespace lannera {
                 this.SetHeight(prefilter.Height, true);
             UpdateFrameComboBox();
 
-            // With a stored height of 0 the ratio stays 1; for example, 1280x720 gives 1.777…
+            // With a shown height of 0 the ratio stays 1; for example, 1280x720 gives 1.777…
             this.AspectRatio = 1;
-            if (this.Prefilter.Height != 0)
-                this.AspectRatio = (1.0 * Prefilter.Width) / Prefilter.Height;
+            if (this.numericHeight.Value != 0)
+                this.AspectRatio = (double)this.numericWidth.Value / (double)this.numericHeight.Value;
 
             if (prefilter.Quality.ToLowerInvariant() != "high")
             {
@@ -421,6 +421,7 @@ namespace lannera {
             {
                 // Stores 0x0, the keep-source marker, while the controls show the actual input
                 // size without triggering their handlers.
+                bool changed = this.Prefilter.Width != 0 || this.Prefilter.Height != 0;
                 this.Prefilter.Height = 0;
                 this.Prefilter.Width = 0;
 
@@ -429,7 +430,9 @@ namespace lannera {
                 this.numericHeight.Value = EncoderControl.GetCurrentInputResolution().Height;
                 this.DisableEvents-=1;
                 
-                this.ApplyValue(false);
+                if (changed)
+                    JobFile.JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
+                this.ApplyValue(changed);
                 return;
             }
 
