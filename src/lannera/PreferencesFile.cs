@@ -71,7 +71,6 @@ namespace lannera
 
         public string Version = "1.0";
 
-        public static PreferencesFile Preferences = new PreferencesFile();
         /// <summary>
         /// Order is part of the preferences file format: functionalArea attributes store positions
         /// in this list, so inserting or reordering entries changes the meaning of saved files. The
@@ -99,6 +98,8 @@ namespace lannera
             "SDK通用过滤器",
             "视频渲染",
         });
+
+        public static PreferencesFile Preferences = new PreferencesFile();
 
         public string DefaultAudienceTemplateDirectory = "";
         public string DefaultDestinationTemplateDirectory = "";
@@ -231,10 +232,9 @@ namespace lannera
             ScreenLogging.Category.Add(CAT_ERROR);
             ScreenLogging.Category.Add(CAT_WARNING);
             ScreenLogging.FunctionalArea = new List<string>();
-            // This is stored as the literal text "all", not the expanded names, and
-            // TextToFunctionalArea does not find it in AllFunctionalAreas. Saving before a load
-            // therefore writes an empty functionalArea.
-            ScreenLogging.FunctionalArea.Add("all");
+            // This is stored as the expanded names, as a load gives, so TextToFunctionalArea
+            // finds every one in AllFunctionalAreas. Saving before a load therefore writes "all".
+            ScreenLogging.FunctionalArea.AddRange(FunctionalAreaToText("all"));
             FileLogging.Disabled = false;
             FileLogging.FormatSeparator = "\t";
 
@@ -408,9 +408,9 @@ namespace lannera
 
             if (paths != null)
             {
-                // Reads "tempdir" while Serialize writes "tempDir". If attribute lookup is case
-                // sensitive, the saved value is not read back and "%TEMP%" is used.
-                DefaultTemporaryDirectory = paths.GetAttributeString("", "tempdir", "%TEMP%");
+                // Reads "tempDir", the same name Serialize writes; "%TEMP%" is used when it is
+                // missing.
+                DefaultTemporaryDirectory = paths.GetAttributeString("", "tempDir", "%TEMP%");
                 val = paths.GetAttributeString("", "audiences", "");
                 // An empty or missing path attribute keeps the built in folder set by Clear, so a
                 // saved file cannot blank out the template folders.
