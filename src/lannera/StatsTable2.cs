@@ -98,6 +98,7 @@ namespace lannera
         // paint with no area.
         CreateHeader();
         UpdateHeaders();
+        UpdateSize();
 
         // The data panel is a separate child control, so invalidating this control alone does not
         // repaint the rows.
