@@ -880,9 +880,12 @@ namespace lannera
             {
                 selectedIndex = listviewMetadata.SelectedIndices[0];
             }
-            // Cleared first, so an empty list selection leaves no stale metadata name. This
-            // handler dereferences SelectedOutput without a null test, so it depends on an output
-            // being selected whenever the metadata list is filled.
+            // Cleared first, so an empty list selection leaves no stale metadata name. With no
+            // selected output there is nothing to record, so the handler returns.
+            if (SelectedOutput == null)
+            {
+                return;
+            }
             SelectedOutput.SelectedMetadata = null;
             if (selectedIndex != -1)
             {
@@ -1477,6 +1480,10 @@ namespace lannera
             }
             // Cleared first, so no selection leaves SelectedAudience null. Rows follow Audiences
             // order, so the row index is the list index.
+            if (SelectedOutput == null)
+            {
+                return;
+            }
             SelectedOutput.SelectedAudience = null;
             if (selectedIndex != -1)
             {
