@@ -1884,18 +1884,27 @@ namespace lannera
 
 		private void checkBoxPerformVBR_CheckedChanged(object sender, EventArgs e)
 		{
+			if (this.DisableCheckFormValues > 0) {
+				return;
+			}
 			ApplyRateControlChange();
 			UpdateControlOptionsBasedOnConstraints();
 		}
 
 		private void radioTargetQuality_CheckedChanged(object sender, EventArgs e)
 		{
+			if (this.DisableCheckFormValues > 0) {
+				return;
+			}
 			ApplyRateControlChange();
 			UpdateControlOptionsBasedOnConstraints();
 		}
 
 		private void radioMaxBitrate_CheckedChanged(object sender, EventArgs e)
 		{
+			if (this.DisableCheckFormValues > 0) {
+				return;
+			}
 			ApplyRateControlChange();
 			UpdateControlOptionsBasedOnConstraints();
 		}
