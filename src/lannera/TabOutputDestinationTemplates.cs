@@ -323,9 +323,9 @@ namespace lannera
                 case HELIX_MULTICAST_PUSH:
                     return (helix_multicast != null);
 
-                // ALL_RTP does not include RTSP Announce templates, while ALL_TYPES does.
+                // ALL_RTP includes RTSP Announce templates, as ALL_TYPES does.
                 case ALL_RTP:
-                    return ((rtp_push != null) || (rtp_multicast != null));
+                    return ((rtp_push != null) || (rtp_multicast != null) || (rtp_rtsp != null));
 
                 case RTP_MULTICAST_PUSH:
                     return (rtp_multicast != null);
