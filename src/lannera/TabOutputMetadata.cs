@@ -430,7 +430,7 @@ namespace lannera
 			}
 			// OK is enabled only when the current value is non-empty; for a list entry with
 			// nothing selected, GetValue returns null, which also leaves OK disabled.
-			buttonOK.Enabled = GetValue() != "";
+			buttonOK.Enabled = !string.IsNullOrEmpty(GetValue());
 
 
 			DisableCheckFormValues = false;
