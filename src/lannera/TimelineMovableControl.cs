@@ -115,7 +115,7 @@ namespace lannera
         {
             // Makes Left and Right reach KeyDown instead of moving focus. Up and Down are not
             // claimed here, so they only arrive when focus navigation does not take them.
-            return keyData == Keys.Left || keyData == Keys.Right;
+            return (keyData & ~Keys.Shift) == Keys.Left || (keyData & ~Keys.Shift) == Keys.Right;
         }
 
         protected override void WndProc(ref Message m)
@@ -131,9 +131,8 @@ namespace lannera
         private void SetPosAndSendEvent(int pos)
         {
             PositionX = pos;
-            // The event only fires when the requested position differs from the last one sent. The
-            // comparison uses the unclamped value, so repeated presses against a limit can fire it
-            // again with a value beyond the range.
+            pos = PositionX;
+            // The event only fires when the clamped position differs from the last one sent.
             if (pos != LastKnownPositionX)
             {
                 LastKnownPositionX = pos;
