@@ -70,6 +70,7 @@ namespace lannera
                     case '>':
                     case ':':
                     case '|':
+                    case '"':
                     case '\\':
                         target += '_';
                         break;
