@@ -283,6 +283,9 @@ namespace lannera
             if (ValidationDisallowsEncoder != causeFailToEncode)
             {
                 ValidationDisallowsEncoder = causeFailToEncode;
+                ValidationCanEncodeStateHandler handler = ValidationCanEncodeStateEvent;
+                if (handler != null)
+                    handler(!causeFailToEncode);
             }
         }
 
