@@ -48,7 +48,7 @@ namespace lannera
 
         public override string GetFoldedSummary()
         {
-            if (Enabled)
+            if (checkboxPrefilterEnabled.Checked)
                 return "开启";
             else
                 return "Disabled";
