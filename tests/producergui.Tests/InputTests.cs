@@ -316,6 +316,11 @@ namespace producergui.Tests
                     FileInput saved = Top.CreateFromString(JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE)).InputSection.GetFileInput();
                     Assert.Equal(input.StartTime, saved.StartTime, 6);
                     Assert.Equal(input.EndTime, saved.EndTime, 6);
+
+                    // A trim a moment short of a whole second is saved as that second.
+                    input.StartTime = 5.9996;
+                    saved = Top.CreateFromString(JobMan.jobMan.selectedJob.Serialize(Top.SerializeFormat.FILE)).InputSection.GetFileInput();
+                    Assert.Equal(6, saved.StartTime, 6);
                 }
                 finally
                 {
@@ -388,6 +393,15 @@ namespace producergui.Tests
                     Assert.Equal("0.5", Attribute(job, "AudioDelayCompPrefilter", "Delay"));
                     Assert.Equal(logo, Attribute(job, "VideoLogoOverlayPrefilter", "Filename"));
                     Assert.Contains("SubtitleFilename=\"" + Path.Combine(Media.Folder, "a.srt") + "\"", job.Serialize(Top.SerializeFormat.FILE));
+
+                    // Muting one input leaves the next one selected as it was.
+                    CheckBox mute = (CheckBox)Get(Panel("panelInputAudioGainPrefilter"), "checkBoxMute");
+                    mute.Checked = true;
+                    Select(1);
+                    Assert.False(JobMan.jobMan.listJobs[1].InputSection.AudioGainPrefilter.Muted);
+                    Select(0);
+                    Assert.True(mute.Checked);
+                    mute.Checked = false;
 
                     // Apply to all copies the selected input's prefilters to the other input, and a
                     // later change in a panel goes to every input.
