@@ -1,4 +1,4 @@
-// Stand-in for the update server that the main window's update check asks (NewMainForm.7.cs,
+// Stand-in for the update server that the main window's update check asks (NewMainForm.Upgrade.cs,
 // upgrade() and downloadInstaller()); the real server can't be had here. It serves a folder over
 // HTTP on 127.0.0.1, at the port given on its command line:
 //   /          the list of version-file URLs, one a line: one for each *.ver file in the folder;
