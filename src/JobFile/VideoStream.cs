@@ -583,7 +583,7 @@ namespace JobFile
 			vs.SetAttributeString("", "CodecName", id);
 			vs.SetAttributeString("", "Profile", profile);
 
-			// Bug 11285 - Level of "None" is what a user sees for Real Video. The job file
+			// Level of "None" is what a user sees for Real Video. The job file
 			// has no such setting (called 'Auto'), so we need to do the translation here.
 			if (LevelId.ToLowerInvariant() == "na")
 			{

@@ -151,7 +151,7 @@ namespace lannera
             /// </summary>
             static string ReplaceBufferWithFilename(string text, string filename)
             {
-            	// JIRA HELIX-5295, escape the magic string Buffer/buffer with filename
+            	// Escape the magic string Buffer/buffer with filename
             	// because on Localized machine, the buffer may be displayed as localized string
             	// and SDK won't replace it, instead it'll add prefix directory
             	const string BUFFER_DEFAULT_NAME_UPPER = "\"Buffer\"";
@@ -1050,7 +1050,7 @@ namespace lannera
         {
             try
             {
-                // see issue #1547, changing the base dir from under the SDK can crash it...
+                // Changing the base dir from under the SDK can crash it...
                 // as of SDK 11.2 probably not longer an issue...
                 System.IO.Directory.SetCurrentDirectory(Utils.SafeGetDirectoryName(JobFile.JobMan.jobMan.selectedJob.CurrentFile));
             }
@@ -1094,7 +1094,6 @@ namespace lannera
             if (pendingXmlJobString == LastPreviewXmlJobfile)
             {
                 // return immediately instead of resetting!
-                // JIRA ticket HELIX-4056
                 return;
             }
             

@@ -316,7 +316,7 @@ namespace lannera
 					lf_dialog.Filter = "MP3 Media files (*.mp3)|*.mp3";
 					break;
 
-				// JIRA BROP-359: Create ISMA file output types
+				// ISMA file output types
 				case PrefTypes.ISMA1:
 				case PrefTypes.ISMA2:
 					lf_dialog.Filter = "MP4 Media files (*.mp4)|*.mp4|MP4 Audio files (*.m4a,*.m4v)|*.m4a;*.m4v";
