@@ -1056,7 +1056,7 @@ namespace lannera
             MainFormInstance.ActiveControl = null;
         }
 
-        private void openJobToolStripMenuItem_Click(object sender, EventArgs e)
+        private void newJobToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ResetFocusWorkaround();
             OnNew(false);
@@ -1106,7 +1106,7 @@ namespace lannera
             OnNew(false);
         }
 
-        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OnOpen(null, false);
         }
@@ -1121,7 +1121,7 @@ namespace lannera
             OnSave();
         }
 
-        private void saveToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OnSave();
         }
@@ -1256,12 +1256,12 @@ namespace lannera
             TabControl.SelectedIndex = 1;
         }
 
-        private void xmlTabToolStripMenuItem_Click(object sender, EventArgs e)
+        private void monitorTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TabControl.SelectedIndex = 2;
         }
 
-        private void previewTabToolStripMenuItem_Click(object sender, EventArgs e)
+        private void xmlTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TabControl.SelectedIndex = 3;
         }
@@ -1721,8 +1721,8 @@ namespace lannera
             this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.inputSettingsTabToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.outputSettingsTabToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.xmlTabToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.monitorTabToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.xmlTabToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contentsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.UserGuideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1874,7 +1874,7 @@ namespace lannera
             this.openToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control)));
             this.openToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
             this.openToolStripMenuItem.Text = "打开..";
-            this.openToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
+            this.openToolStripMenuItem.Click += new System.EventHandler(this.openToolStripMenuItem_Click);
             // 
             // saveToolStripMenuItem
             // 
@@ -1883,7 +1883,7 @@ namespace lannera
             this.saveToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control)));
             this.saveToolStripMenuItem.Size = new System.Drawing.Size(156, 22);
             this.saveToolStripMenuItem.Text = "保存..";
-            this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem1_Click);
+            this.saveToolStripMenuItem.Click += new System.EventHandler(this.saveToolStripMenuItem_Click);
             // 
             // saveAsToolStripMenuItem
             // 
@@ -1989,8 +1989,8 @@ namespace lannera
             this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.inputSettingsTabToolStripMenuItem,
             this.outputSettingsTabToolStripMenuItem,
-            this.xmlTabToolStripMenuItem,
-            this.monitorTabToolStripMenuItem});
+            this.monitorTabToolStripMenuItem,
+            this.xmlTabToolStripMenuItem});
             this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
             this.viewToolStripMenuItem.Size = new System.Drawing.Size(58, 20);
             this.viewToolStripMenuItem.Text = "查看(&V)";
@@ -2015,27 +2015,27 @@ namespace lannera
             this.outputSettingsTabToolStripMenuItem.Text = "输出设置标签";
             this.outputSettingsTabToolStripMenuItem.Click += new System.EventHandler(this.outputSettingsTabToolStripMenuItem_Click);
             // 
-            // xmlTabToolStripMenuItem
+            // monitorTabToolStripMenuItem
             // 
-            this.xmlTabToolStripMenuItem.Name = "xmlTabToolStripMenuItem";
-            this.xmlTabToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton) 
+            this.monitorTabToolStripMenuItem.Name = "monitorTabToolStripMenuItem";
+            this.monitorTabToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton) 
             | System.Windows.Forms.Keys.Cancel) 
             | System.Windows.Forms.Keys.ShiftKey) 
             | System.Windows.Forms.Keys.Space)
             | System.Windows.Forms.Keys.Control)));
-            this.xmlTabToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
-            this.xmlTabToolStripMenuItem.Text = "控制台标签";
-            this.xmlTabToolStripMenuItem.Click += new System.EventHandler(this.xmlTabToolStripMenuItem_Click);
+            this.monitorTabToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
+            this.monitorTabToolStripMenuItem.Text = "控制台标签";
+            this.monitorTabToolStripMenuItem.Click += new System.EventHandler(this.monitorTabToolStripMenuItem_Click);
             // 
-            // monitorTabToolStripMenuItem
+            // xmlTabToolStripMenuItem
             // 
-            this.monitorTabToolStripMenuItem.Name = "monitorTabToolStripMenuItem";
-            this.monitorTabToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.ShiftKey) 
+            this.xmlTabToolStripMenuItem.Name = "xmlTabToolStripMenuItem";
+            this.xmlTabToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.ShiftKey) 
             | System.Windows.Forms.Keys.Space)
             | System.Windows.Forms.Keys.Control)));
-            this.monitorTabToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
-            this.monitorTabToolStripMenuItem.Text = "XML标签";
-            this.monitorTabToolStripMenuItem.Click += new System.EventHandler(this.previewTabToolStripMenuItem_Click);
+            this.xmlTabToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
+            this.xmlTabToolStripMenuItem.Text = "XML标签";
+            this.xmlTabToolStripMenuItem.Click += new System.EventHandler(this.xmlTabToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -2945,8 +2945,8 @@ namespace lannera
         private System.Windows.Forms.ToolStripMenuItem menuStopJob;
         private System.Windows.Forms.ToolStripMenuItem inputSettingsTabToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem outputSettingsTabToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem xmlTabToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem monitorTabToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem xmlTabToolStripMenuItem;
         private System.Windows.Forms.ToolStripButton toolbarStartJob;
         private System.Windows.Forms.ToolStripButton toolbarStopJob;
         private System.Windows.Forms.ToolStripButton toolbarCancelJob;

@@ -187,7 +187,7 @@ namespace classic.Tests
                 Assert.Equal("typed.mp4", opened.InputSection.GetFileInput().Filename);
 
                 TextBox xml = Classic.Field<TextBox>("textXml");
-                Classic.Click("monitorTabToolStripMenuItem");
+                Classic.Click("xmlTabToolStripMenuItem");
                 Classic.Call("textXml_KeyDown", xml, new KeyEventArgs(Keys.Control | Keys.T));
                 xml.Text = xml.Text.Replace("typed.mp4", "edited.mp4");
                 Classic.Click("inputSettingsTabToolStripMenuItem");

@@ -165,7 +165,7 @@ namespace classic.Tests
                 string path = JobFile("edited", "before.mp4");
                 Classic.Window.OnOpen(path, true);
                 TextBox xml = Classic.Field<TextBox>("textXml");
-                Classic.Click("monitorTabToolStripMenuItem");
+                Classic.Click("xmlTabToolStripMenuItem");
                 Assert.Equal(3, Classic.Field<TabControl>("TabControl").SelectedIndex);
                 Assert.Contains("Filename=\"before.mp4\"", xml.Text);
                 Assert.True(xml.ReadOnly);

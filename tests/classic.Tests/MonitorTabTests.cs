@@ -90,7 +90,7 @@ namespace classic.Tests
                 Audience second = job.OutputSection.Outputs[0].Audiences[0].Clone();
                 second.Name = "second";
                 job.OutputSection.Outputs[0].Audiences.Add(second);
-                Classic.Click("xmlTabToolStripMenuItem");
+                Classic.Click("monitorTabToolStripMenuItem");
                 ComboBox outputs = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewOutput");
                 ComboBox audiences = InputWidgets.Get<ComboBox>(Monitor, "comboBoxPreviewAudiences");
                 Assert.Equal(new[] { "输出 1", "输出 2" }, outputs.Items.Cast<string>());
