@@ -152,7 +152,7 @@ namespace JobFile
 			HelixPushDestination hpd = destination as HelixPushDestination;
 			HelixAdvancedPushDestination hapd = destination as HelixAdvancedPushDestination;
 			HelixMulticastDestination hmcd = destination as HelixMulticastDestination;
-			HelixPullDestination hrsd = destination as HelixPullDestination;
+			HelixPullDestination hpld = destination as HelixPullDestination;
 			HelixRTPPushDestination hrpd = destination as HelixRTPPushDestination;
 			HelixRTPMulticastDestination hrmcd = destination as HelixRTPMulticastDestination;
 			HelixRTPRTSPDestination hrrd = destination as HelixRTPRTSPDestination;
@@ -175,12 +175,12 @@ namespace JobFile
 				MulticastAddress = hmcd.MulticastAddress;
 				ReconnectInterval = hmcd.ReconnectInterval;
 			}
-			else if (hrsd != null)
+			else if (hpld != null)
 			{
 				// A pull destination has no multicast address, so its encoder address and
 				// keep-alive timeout fill the address and reconnect interval.
-				MulticastAddress = hrsd.EncoderAddress;
-				ReconnectInterval = hrsd.KeepAliveTimeout;
+				MulticastAddress = hpld.EncoderAddress;
+				ReconnectInterval = hpld.KeepAliveTimeout;
 			}
 			else if (hrpd != null)
 			{

@@ -497,7 +497,7 @@ namespace JobFile
    {
     string errorMsg = "";
     errorMsg += newOne.Errors;
-    GenericErrorForm hmmm = new GenericErrorForm("无法加载文件", errorMsg, true);
+    new GenericErrorForm("无法加载文件", errorMsg, true);
     return false;
    }
 

@@ -284,9 +284,9 @@ public class XmlNode {
 #region Internal
 
 	// Create a node and append it to the children
-	public XmlNode CreateNode (string fag) {
+	public XmlNode CreateNode (string tag) {
 		XmlNode node = new XmlNode();
-		node.tag = fag;
+		node.tag = tag;
 		node.parent = this;
 		children.Add(node);
 		return node;

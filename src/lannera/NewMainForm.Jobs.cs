@@ -200,15 +200,15 @@ namespace lannera
 
                 //verification job status
                 ListViewItem item = listViewOutput.Items[e.Item];
-                JobAndOutPut thting = (JobAndOutPut)item.Tag;
+                JobAndOutPut jobAndOutput = (JobAndOutPut)item.Tag;
 
                 // Renaming puts the selected job back to UNDO so it will be encoded again. An
                 // unchanged name leaves the status alone.
-                if (thting.output.FileDestination.FileName != newName)
+                if (jobAndOutput.output.FileDestination.FileName != newName)
                 {
                     Top job = JobFile.JobMan.jobMan.selectedJob;
                     job.Status = JobFile.Top.JobStatus.UNDO;
-                    thting.output.FileDestination.FileName = newName;
+                    jobAndOutput.output.FileDestination.FileName = newName;
                 }
             }
         }
@@ -442,12 +442,12 @@ namespace lannera
                 // Only output rows of the selected job are counted. The counter is 1-based, so row
                 // m_encodingOutputIndex of that job gets the percent.
                 int itemIndex = 0;
-                foreach (ListViewItem asdItem in listViewOutput.Items) {
-                    JobAndOutPut thisThing = (JobAndOutPut)asdItem.Tag;
-                    if (JobMan.jobMan.listJobs.IndexOf(thisThing.job) == JobMan.jobMan.listJobs.IndexOf(JobMan.jobMan.selectedJob)) {
+                foreach (ListViewItem outputItem in listViewOutput.Items) {
+                    JobAndOutPut jobAndOutput = (JobAndOutPut)outputItem.Tag;
+                    if (JobMan.jobMan.listJobs.IndexOf(jobAndOutput.job) == JobMan.jobMan.listJobs.IndexOf(JobMan.jobMan.selectedJob)) {
                         itemIndex = itemIndex + 1;
                         if (itemIndex == m_encodingOutputIndex) {
-                            asdItem.SubItems[1].Text = percent.ToString();
+                            outputItem.SubItems[1].Text = percent.ToString();
                         }
                     }
                 }
@@ -693,14 +693,14 @@ namespace lannera
                 JobMan.jobMan.selectedJob.OutputSection.AddNewOutputWithDefaults(JobMan.jobMan.selectedJob, Output.OutputTypeEnum.RA_RV, "auto");
             }
 
-            InputCroppingPrefilter grill = JobMan.jobMan.selectedJob.InputSection.InputCroppingPrefilter;
+            InputCroppingPrefilter cropping = JobMan.jobMan.selectedJob.InputSection.InputCroppingPrefilter;
             // An enabled crop is reset to 32 pixels on each side. A disabled crop keeps its
             // values.
-            if (grill.Enabled == true) {
-                grill.Left = 32;
-                grill.Top = 32;
-                grill.Right = 32;
-                grill.Bottom = 32;
+            if (cropping.Enabled == true) {
+                cropping.Left = 32;
+                cropping.Top = 32;
+                cropping.Right = 32;
+                cropping.Bottom = 32;
             }
         }
 

@@ -218,22 +218,22 @@ namespace lannera
 			{
 				this.CroppingEnabled = this.checkboxPrefilterEnabled.Checked;
 			}
-			bool flag =  this.checkboxPrefilterEnabled.Checked &&  this.EditEnabled;
-			this.labelLeft.Enabled = flag;
-			this.labelTop.Enabled = flag;
-			this.labelRight.Enabled = flag;
-			this.labelBottom.Enabled = flag;
-			this.numericLeft.Enabled = flag;
-			this.numericTop.Enabled = flag;
-			this.numericRight.Enabled = flag;
-			this.numericBottom.Enabled = flag;
+			bool enable =  this.checkboxPrefilterEnabled.Checked &&  this.EditEnabled;
+			this.labelLeft.Enabled = enable;
+			this.labelTop.Enabled = enable;
+			this.labelRight.Enabled = enable;
+			this.labelBottom.Enabled = enable;
+			this.numericLeft.Enabled = enable;
+			this.numericTop.Enabled = enable;
+			this.numericRight.Enabled = enable;
+			this.numericBottom.Enabled = enable;
 			if ( this.Prefilter != null )
 			{
 				// A toggle of the checkbox is pushed through ApplyValue(true) so jobs sharing the
 				// settings also pick up the new enabled state.
-				bool flag2 = this.checkboxPrefilterEnabled.Checked != this.Prefilter.Enabled;
+				bool changed = this.checkboxPrefilterEnabled.Checked != this.Prefilter.Enabled;
 				this.Prefilter.Enabled =  this.checkboxPrefilterEnabled.Checked;
-				if ( flag2 )
+				if ( changed )
 				{
                     ApplyValue(true);
 					JobFile.JobMan.jobMan.selectedJob.Status = JobFile.Top.JobStatus.UNDO;
@@ -345,35 +345,35 @@ namespace lannera
 		}
 		private bool ValidateControls()
 		{
-			int num = (int)this.numericLeft.Value;
-			int num2 = (int)this.numericTop.Value;
-			int num3 = (int)this.numericRight.Value;
-			int num4 = (int)this.numericBottom.Value;
+			int left = (int)this.numericLeft.Value;
+			int top = (int)this.numericTop.Value;
+			int right = (int)this.numericRight.Value;
+			int bottom = (int)this.numericBottom.Value;
 			int sourceWidth = this.Prefilter.SourceWidth;
 			int sourceHeight = this.Prefilter.SourceHeight;
-			if ( num < 0 || num > sourceWidth )
+			if ( left < 0 || left > sourceWidth )
 			{
 				return false;
 			}
-			if ( num3 < 0 || num3 > sourceWidth )
+			if ( right < 0 || right > sourceWidth )
 			{
 				return false;
 			}
-			if ( num2 < 0 || num2 > sourceHeight )
+			if ( top < 0 || top > sourceHeight )
 			{
 				return false;
 			}
-			if ( num4 < 0 || num4 > sourceHeight )
+			if ( bottom < 0 || bottom > sourceHeight )
 			{
 				return false;
 			}
 			// At least 32 pixels must remain. For example, width 100 with Left 40 and Right 32
 			// leaves 28, which is rejected.
-			if ( sourceWidth - num - num3 < 32 )
+			if ( sourceWidth - left - right < 32 )
 			{
 				return false;
 			}
-			if ( sourceHeight - num2 - num4 < 32 )
+			if ( sourceHeight - top - bottom < 32 )
 			{
 				return false;
 			}

@@ -190,7 +190,7 @@ namespace lannera
         public static string BitrateToPretty(double bitrate)
         {
             string str;
-            string urr;
+            string numberText;
 
             int K = 1000; // The Internet and Ethernet uses base-10
             int M = K * K;
@@ -198,28 +198,28 @@ namespace lannera
             { // < 1000
               // < 1000 || not divisible by 1000
               // E.g. 856 bps -> 0.856 Kbps
-                urr = String.Format("{0:F2}", bitrate / 1000);
+                numberText = String.Format("{0:F2}", bitrate / 1000);
                 // Drops trailing zeros and then a dangling separator, so 1500 goes "1.50" to "1.5"
                 // to "1.5 Kbps".
-                for (; urr.EndsWith("0");)
-                    urr = urr.Substring(0, urr.Length - 1);
-                if (urr.EndsWith(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
-                    urr = urr.Substring(0, urr.Length - 1);
+                for (; numberText.EndsWith("0");)
+                    numberText = numberText.Substring(0, numberText.Length - 1);
+                if (numberText.EndsWith(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))
+                    numberText = numberText.Substring(0, numberText.Length - 1);
                 str = "Kbps";
             }
             else if (bitrate < M || ((bitrate % M) != 0))
             { // < 1 000 000 or not divisible by 1000000 (one million)
-                urr = String.Format("{0:F0}", bitrate / K);
+                numberText = String.Format("{0:F0}", bitrate / K);
                 str = "Kbps";
             }
             else
             { // 1 000 000
-                urr = String.Format("{0:F0}", bitrate / M);
+                numberText = String.Format("{0:F0}", bitrate / M);
                 str = "Mbps";
             }
-            urr = StripUnnecessaryDecimals(urr);
-            urr = urr + " " + str;
-            return urr;
+            numberText = StripUnnecessaryDecimals(numberText);
+            numberText = numberText + " " + str;
+            return numberText;
         }
 
         /// <summary>
