@@ -1016,11 +1016,11 @@ namespace lannera
 
         private void JobChoose_Click(object sender, EventArgs e)
         {
-            OpenFileDialog sfd = new OpenFileDialog();
-            sfd.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
-            sfd.FilterIndex = 2;
-            sfd.RestoreDirectory = true;
-            sfd.ShowDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+            openFileDialog.FilterIndex = 2;
+            openFileDialog.RestoreDirectory = true;
+            openFileDialog.ShowDialog();
         }
 
         private void CancelJob_Click(object sender, EventArgs e)
@@ -1179,7 +1179,7 @@ namespace lannera
             EncoderControl.Instance.Location = new Point(0, 0);
             EncoderControl.Instance.Size = panelPreviewContainer.Size;
             if (EncoderControl.Instance.Parent != null) {
-                EncoderControl.Instance.Parent.Controls.Remove((Control)EncoderControl.Instance);
+                EncoderControl.Instance.Parent.Controls.Remove(EncoderControl.Instance);
             }
             panelPreviewContainer.Controls.Add(EncoderControl.Instance);
             EncoderControl.Instance.Parent = panelPreviewContainer;
@@ -1196,7 +1196,7 @@ namespace lannera
             EncoderControl.Instance.Size = new Size(
                monitoringControl.panelPreview.Size.Width, monitoringControl.panelPreview.Size.Height - 30);
             if (EncoderControl.Instance.Parent != null) {
-                EncoderControl.Instance.Parent.Controls.Remove((Control)EncoderControl.Instance);
+                EncoderControl.Instance.Parent.Controls.Remove(EncoderControl.Instance);
             }
             monitoringControl.panelPreview.Controls.Add(EncoderControl.Instance);
             EncoderControl.Instance.Parent = monitoringControl.panelPreview;

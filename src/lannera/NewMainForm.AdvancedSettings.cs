@@ -479,7 +479,7 @@ namespace lannera
             // Each item adds its own height plus 4 pixels to the panel. removeMetadataItem takes
             // off the same amount, so the two must stay in step.
             panelMetadata.Height = panelMetadata.Height + metadataItem.Height + 4;
-            panelMetadata.Controls.Add((Control)metadataItem);
+            panelMetadata.Controls.Add(metadataItem);
             getMetadataItemLocation();
 
         }
@@ -490,7 +490,7 @@ namespace lannera
             {
                 if (item.labelMatadataName.Text == metadataName)
                 {
-                    panelMetadata.Controls.Remove((Control)item);
+                    panelMetadata.Controls.Remove(item);
                     // The list is changed inside the foreach, so the break right after it is
                     // required. Without it the enumerator would throw on the next step.
                     MetadataList.Remove(item);

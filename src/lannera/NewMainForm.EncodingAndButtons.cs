@@ -400,7 +400,7 @@ namespace lannera
             try
             {
                 ReleaseCapture();
-                SendMessage(this.Handle, NewMainForm.WM_SYSCOMMAND, 0xF012, 0);
+                SendMessage(this.Handle, NewMainForm.WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
             catch
             {
@@ -844,8 +844,8 @@ namespace lannera
                     hours = 0.01;
                 else
                     hours = (float)(inputProperties.Duration / (1000f * 60 * 60));
-                string examplePrice = hours.ToString("#0.00");
-                statisticsValue.Add("Duration(H)", "<number>" + examplePrice);
+                string durationHours = hours.ToString("#0.00");
+                statisticsValue.Add("Duration(H)", "<number>" + durationHours);
 
                 statisticsValue.Add("EncodeDurationRatio", "<number>0.0");
 

@@ -412,7 +412,7 @@ namespace lannera
                         DateTime startTime = DateTime.Parse(splitStr[1]);
                         DateTime endTime = System.DateTime.Now;
                         TimeSpan ts = endTime - startTime;
-                        if (ts.TotalSeconds < 14 * 24 * 60 * 60)
+                        if (ts.TotalSeconds < twoWeeksTimeInSeconds)
                         {
                             return true;
                         }

@@ -668,9 +668,9 @@ namespace lannera
             }
             else
             {
-                // With no known video size, the logo overlay is given the value of
-                // httpRequestTimeout (2000) for both width and height.
-                panelInputVideoLogoOverlayPrefilter.SetInputResolution(httpRequestTimeout, httpRequestTimeout);
+                // With no known video size, the logo overlay is given 2000 for both width and
+                // height.
+                panelInputVideoLogoOverlayPrefilter.SetInputResolution(2000, 2000);
             }
 
             double clipDuration = 0.0;

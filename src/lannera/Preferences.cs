@@ -242,23 +242,23 @@ namespace lannera
             }
 
             checkBoxAudioWatchdogs.Checked = !PreferencesFile.Preferences.AudioSignalDetectionDisabled;
-            // The float is widened to double before the decimal conversion. Assigning Value
-            // outside the control's Minimum or Maximum throws on a plain NumericUpDown; whether
-            // the saturating controls clamp instead depends on SaturatingNumericUpDown.
-            numericSilenceLevel.Value = (decimal) (double) PreferencesFile.Preferences.SilenceThreshold;
+            // Assigning Value outside the control's Minimum or Maximum throws on a plain
+            // NumericUpDown; whether the saturating controls clamp instead depends on
+            // SaturatingNumericUpDown.
+            numericSilenceLevel.Value = (decimal) PreferencesFile.Preferences.SilenceThreshold;
             numericSilenceSeconds.Value = PreferencesFile.Preferences.SilenceThresholdDuration;
             numericImbalanceSeconds.Value = PreferencesFile.Preferences.ChannelImbalanceThresholdDuration;
             numericClippingSeconds.Value = PreferencesFile.Preferences.ClippingThresholdDuration;
             numericOutOfPhaseSeconds.Value = PreferencesFile.Preferences.OutOfPhaseThresholdDuration;
 
             checkBoxVideoWatchdogs.Checked = !PreferencesFile.Preferences.VideoSignalDetectionDisabled;
-            numericNoSignalComplexity.Value = (decimal) (double) PreferencesFile.Preferences.NoSignalComplexityThreshold;
+            numericNoSignalComplexity.Value = (decimal) PreferencesFile.Preferences.NoSignalComplexityThreshold;
             numericNoSignalTime.Value = PreferencesFile.Preferences.NoSignalThresholdDuration;
-            numericNoisyComplexity.Value = (decimal) (double) PreferencesFile.Preferences.NoisySignalComplexityThreshold;
+            numericNoisyComplexity.Value = (decimal) PreferencesFile.Preferences.NoisySignalComplexityThreshold;
             // numericNoisyTime is a plain NumericUpDown, not a saturating one, so a stored
             // duration above 3600 or below 0 throws here.
             numericNoisyTime.Value = PreferencesFile.Preferences.NoisySignalThresholdDuration;
-            numericFrozenComplexity.Value = (decimal) (double) PreferencesFile.Preferences.FrozenSignalComplexityChangeThreshold;
+            numericFrozenComplexity.Value = (decimal) PreferencesFile.Preferences.FrozenSignalComplexityChangeThreshold;
             numericFrozenTime.Value = PreferencesFile.Preferences.FrozenSignalThresholdDuration;
 
             // Both intervals are added and halved before they are shown as one value in minutes.

@@ -510,8 +510,7 @@ namespace lannera
         private void AudienceToWidgets(JobFile.Audience audience)
         {
             String aName = audience.Name;
-            String aBitrate;
-            String vFullRate = "";
+            String totalBitrate;
             String vCodec = "";
             String vLevel = "";
             String vBitrate = "";
@@ -526,10 +525,8 @@ namespace lannera
 
             // The total bitrate column is filled even when audio or video is disabled;
             // GetTotalBitrate decides what it includes.
-            aBitrate = Utils.BitrateToPretty(audience.GetTotalBitrate());
-			
-            double abitrate = audience.GetAudioBitrate();
-			
+            totalBitrate = Utils.BitrateToPretty(audience.GetTotalBitrate());
+
             if (astream.Enabled)
             {
                 aChannels = astream.Channels;
@@ -574,7 +571,7 @@ namespace lannera
                 vFrameRate = "";
             }
 
-            AddEncodingListItem(aName, vCodec, vLevel, vBitrate, vFrameRate, vFrameSize, aCodec, aChannels, aBitrateStr, aBitrate);
+            AddEncodingListItem(aName, vCodec, vLevel, vBitrate, vFrameRate, vFrameSize, aCodec, aChannels, aBitrateStr, totalBitrate);
             // Reselects the row whose object is the output's selected audience. Rows are added in
             // Audiences order, so the last row is this audience.
             if (SelectedOutput != null && System.Object.ReferenceEquals(audience, SelectedOutput.SelectedAudience))
