@@ -98,8 +98,8 @@ namespace lannera
         private ToolTip toolTip;
         private Button buttonCopyMetadata;
         private ContextMenuStrip contextMenuCopyMetadata;
-        private ToolStripMenuItem aaaToolStripMenuItem;
-        private ToolStripMenuItem dsdaToolStripMenuItem;
+        private ToolStripMenuItem copyToToolStripMenuItem;
+        private ToolStripMenuItem copyToOutputToolStripMenuItem;
         private Label labelDiskSpace;
         private Label labelDiskSpaceNumber;
         private Label labelOutputFile;
@@ -2142,8 +2142,8 @@ namespace lannera
             buttonRemoveOutput = new Button();
             toolTip = new ToolTip(components);
             contextMenuCopyMetadata = new ContextMenuStrip(components);
-            aaaToolStripMenuItem = new ToolStripMenuItem();
-            dsdaToolStripMenuItem = new ToolStripMenuItem();
+            copyToToolStripMenuItem = new ToolStripMenuItem();
+            copyToOutputToolStripMenuItem = new ToolStripMenuItem();
             contextMenuStrip = new ContextMenuStrip(components);
             label1 = new Label();
             listviewInput = new ListView();
@@ -2761,24 +2761,24 @@ namespace lannera
             // contextMenuCopyMetadata
             // 
             contextMenuCopyMetadata.Items.AddRange(new ToolStripItem[] {
-                aaaToolStripMenuItem});
+                copyToToolStripMenuItem});
             contextMenuCopyMetadata.Name = "contextMenuCopyMetadata";
             contextMenuCopyMetadata.Size = new Size(122, 26);
             contextMenuCopyMetadata.Text = "Copy to >";
             // 
-            // aaaToolStripMenuItem
+            // copyToToolStripMenuItem
             // 
-            aaaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-                dsdaToolStripMenuItem});
-            aaaToolStripMenuItem.Name = "aaaToolStripMenuItem";
-            aaaToolStripMenuItem.Size = new Size(121, 22);
-            aaaToolStripMenuItem.Text = "aaaqqq";
+            copyToToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+                copyToOutputToolStripMenuItem});
+            copyToToolStripMenuItem.Name = "copyToToolStripMenuItem";
+            copyToToolStripMenuItem.Size = new Size(121, 22);
+            copyToToolStripMenuItem.Text = "aaaqqq";
             // 
-            // dsdaToolStripMenuItem
+            // copyToOutputToolStripMenuItem
             // 
-            dsdaToolStripMenuItem.Name = "dsdaToolStripMenuItem";
-            dsdaToolStripMenuItem.Size = new Size(105, 22);
-            dsdaToolStripMenuItem.Text = "dsda";
+            copyToOutputToolStripMenuItem.Name = "copyToOutputToolStripMenuItem";
+            copyToOutputToolStripMenuItem.Size = new Size(105, 22);
+            copyToOutputToolStripMenuItem.Text = "dsda";
             // 
             // contextMenuStrip
             // 
