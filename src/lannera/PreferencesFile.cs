@@ -99,6 +99,8 @@ namespace lannera
             "视频渲染",
         });
 
+        // Declared after AllFunctionalAreas, which the constructor reads (static fields are set
+        // in the order they are written).
         public static PreferencesFile Preferences = new PreferencesFile();
 
         public string DefaultAudienceTemplateDirectory = "";
