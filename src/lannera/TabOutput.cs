@@ -1475,12 +1475,12 @@ namespace lannera
             {
                 selectedIndex = listviewEncoding.SelectedIndices[0];
             }
-            // Cleared first, so no selection leaves SelectedAudience null. Rows follow Audiences
-            // order, so the row index is the list index.
             if (SelectedOutput == null)
             {
                 return;
             }
+            // Cleared first, so no selection leaves SelectedAudience null. Rows follow Audiences
+            // order, so the row index is the list index.
             SelectedOutput.SelectedAudience = null;
             if (selectedIndex != -1)
             {
