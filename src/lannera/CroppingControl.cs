@@ -353,6 +353,15 @@ namespace lannera
         #region Cursor position check
 
         /// <summary>
+        /// Whether a position along an edge lies between the edge's two ends, give or take the hit
+        /// margin; the ends may come in either order.
+        /// </summary>
+        private static bool IsWithinEdgeSpan(int position, int end1, int end2)
+        {
+            return position > Math.Min(end1, end2) - HitTestMargin && position < Math.Max(end1, end2) + HitTestMargin;
+        }
+
+        /// <summary>
         /// Hit test that sets the cursor state as a side effect: None on a miss, Right on a hit.
         /// </summary>
         protected bool IsCursorOnRightEdge
@@ -364,8 +373,7 @@ namespace lannera
                 int deltaX = _CroppingRectangle.Right - this.MouseClientPosition.X;
 
                 if (deltaX < HitTestMargin && deltaX > -HitTestMargin
-                    && this.MouseClientPosition.Y > Math.Min(_CroppingRectangle.Top, _CroppingRectangle.Bottom) - HitTestMargin
-                    && this.MouseClientPosition.Y < Math.Max(_CroppingRectangle.Top, _CroppingRectangle.Bottom) + HitTestMargin)
+                    && IsWithinEdgeSpan(this.MouseClientPosition.Y, _CroppingRectangle.Top, _CroppingRectangle.Bottom))
                 {
                     this._CurrentCursorState = CursorPositionState.Right;
                     return true;
@@ -384,8 +392,7 @@ namespace lannera
                 int deltaX = _CroppingRectangle.Left - this.MouseClientPosition.X;
 
                 if (deltaX < HitTestMargin && deltaX > -HitTestMargin
-                    && this.MouseClientPosition.Y > Math.Min(_CroppingRectangle.Top, _CroppingRectangle.Bottom) - HitTestMargin
-                    && this.MouseClientPosition.Y < Math.Max(_CroppingRectangle.Top, _CroppingRectangle.Bottom) + HitTestMargin)
+                    && IsWithinEdgeSpan(this.MouseClientPosition.Y, _CroppingRectangle.Top, _CroppingRectangle.Bottom))
                 {
                     this._CurrentCursorState = CursorPositionState.Left;
                     return true;
@@ -404,8 +411,7 @@ namespace lannera
                 int deltaX = _CroppingRectangle.Top - this.MouseClientPosition.Y;
 
                 if (deltaX < HitTestMargin && deltaX > -HitTestMargin
-                    && this.MouseClientPosition.X > Math.Min(_CroppingRectangle.Left, _CroppingRectangle.Right) - HitTestMargin
-                    && this.MouseClientPosition.X < Math.Max(_CroppingRectangle.Left, _CroppingRectangle.Right) + HitTestMargin)
+                    && IsWithinEdgeSpan(this.MouseClientPosition.X, _CroppingRectangle.Left, _CroppingRectangle.Right))
                 {
                     this._CurrentCursorState = CursorPositionState.Top;
                     return true;
@@ -424,8 +430,7 @@ namespace lannera
                 int deltaX = _CroppingRectangle.Bottom - this.MouseClientPosition.Y;
 
                 if (deltaX < HitTestMargin && deltaX > -HitTestMargin
-                    && this.MouseClientPosition.X > Math.Min(_CroppingRectangle.Left, _CroppingRectangle.Right) - HitTestMargin
-                    && this.MouseClientPosition.X < Math.Max(_CroppingRectangle.Left, _CroppingRectangle.Right) + HitTestMargin)
+                    && IsWithinEdgeSpan(this.MouseClientPosition.X, _CroppingRectangle.Left, _CroppingRectangle.Right))
                 {
                     this._CurrentCursorState = CursorPositionState.Bottom;
                     return true;
