@@ -861,7 +861,7 @@ namespace lannera
             fileFullName = Utils.RelativeToAbsolute(Program.BaseDirectory, fileFullName);
 
             string strError = "";
-            bool isSaved = selectedOutput.Audiences[0].SerializeAudienceTemplate(fileFullName, out strError);
+            bool isSaved = cloneAudienceForTemplate.SerializeAudienceTemplate(fileFullName, out strError);
             if (isSaved)
             {
                 // A saved preset with the same name is replaced rather than duplicated. The break

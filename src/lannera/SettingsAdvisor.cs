@@ -215,9 +215,9 @@ namespace lannera
             }
             ResumeLayout();
 
-            // height ends up as the scroll offset plus the total item height. For example, -30 +
-            // 3×25 = 45.
-            panelMessages.AutoScrollMinSize = new Size(width, height);
+            // height ends up as the scroll offset plus the total item height, so the offset is
+            // taken off again: the scrollable area is the total item height.
+            panelMessages.AutoScrollMinSize = new Size(width, height - scrollPosition.Y);
         }
 
         public static void AddNotice(SettingsAdvisorItem.SeverityEnum type, int code, string title, string details)

@@ -186,6 +186,10 @@ namespace lannera
             UpdateList();
             CheckFormValues();
 
+            // Allow multiple selection
+            if (this.MaxSelectedItems > 1)
+                this.listAudiences.SelectionMode = SelectionMode.MultiExtended;
+
             // Select the names if specified
             if (selectedNames != null)
             {
@@ -200,10 +204,6 @@ namespace lannera
             // This is a prefs dialog, change the text
             if (dialogType == DialogTypeEnum.EDIT_PREFERENCES)
                 this.buttonOK.Text = "&OK";
-
-            // Allow multiple selection
-            if (this.MaxSelectedItems > 1)
-                this.listAudiences.SelectionMode = SelectionMode.MultiExtended;
         }
 
         /// <summary>

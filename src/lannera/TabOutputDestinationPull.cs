@@ -443,12 +443,12 @@ namespace lannera
 				comboBoxAddress.SelectedIndex = comboBoxAddress.Items.IndexOf(destination.EncoderAddress);
 			else
 				comboBoxAddress.SelectedIndex = 0;	// Default to [0]
-			// A non-empty address not in the list is kept as typed text, and IndexOf then returns
-			// -1, which leaves nothing selected.
+			// A non-empty address not in the list leaves nothing selected (IndexOf returns -1)
+			// and is then kept as typed text.
 			if (destination.EncoderAddress != "")
 				{
-					comboBoxAddress.Text = destination.EncoderAddress;
 					comboBoxAddress.SelectedIndex = comboBoxAddress.Items.IndexOf(destination.EncoderAddress);
+					comboBoxAddress.Text = destination.EncoderAddress;
 				}	
 
 			// NumericUpDown throws if the value is outside 0..65535, or outside 0..86400 for the

@@ -688,6 +688,7 @@ namespace lannera
                         break;
                 }
             }
+            xml = tree.GenerateXML(false);
             return true;
         }
     }

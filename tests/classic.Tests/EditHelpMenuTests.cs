@@ -110,6 +110,18 @@ namespace classic.Tests
                 Assert.False(advisor.Visible);
                 Assert.Equal(top, tabs.Top);
                 Assert.Equal(height, Classic.Window.Height);
+
+                // Scrolled down, the list still reaches its last notice.
+                Panel messages = (Panel)advisor.Controls.Find("panelMessages", true).Single();
+                for (int code = 201; code <= 210; code++)
+                    SettingsAdvisor.AddNotice(SettingsAdvisorItem.SeverityEnum.ALERT, code, "", code.ToString());
+                SettingsAdvisor.UpdateNotices();
+                messages.AutoScrollPosition = new System.Drawing.Point(0, 60);
+                SettingsAdvisor.AddNotice(SettingsAdvisorItem.SeverityEnum.ALERT, 6, "", "6");
+                SettingsAdvisor.UpdateNotices();
+                Assert.Equal(messages.Controls.Cast<Control>().Sum(c => c.Height), messages.AutoScrollMinSize.Height);
+                SettingsAdvisor.RemoveNonStickyNotices();
+                SettingsAdvisor.UpdateNotices();
             });
         }
     }

@@ -310,6 +310,11 @@ namespace classic.Tests
                     OutputTab.Press(templates, "buttonDelete");
                     Assert.False(File.Exists(saved));
                     Assert.DoesNotContain("Test 400k", OutputTab.Texts(OutputTab.Get<ListBox>(templates, "listAudiences").Items));
+
+                    // Several names given to the dialog are all selected when several may be chosen.
+                    TabOutputAudienceTemplates preferences = new TabOutputAudienceTemplates(Output.OutputTypeEnum.RA_RV, "auto",
+                        TabOutputAudienceTemplates.DialogTypeEnum.EDIT_PREFERENCES, new List<string> { "HD 720p", "SD 480p" }, false, 0);
+                    Assert.Equal(new[] { "HD 720p", "SD 480p" }, OutputTab.Texts(OutputTab.Get<ListBox>(preferences, "listAudiences").SelectedItems));
                 }
                 finally
                 {
@@ -374,6 +379,12 @@ namespace classic.Tests
                     OutputTab.Press(templates, "buttonDelete");
                     Assert.False(File.Exists(saved));
                     Assert.Equal(ServerTypes.OrderBy(t => t), OutputTab.Texts(OutputTab.Get<ListBox>(templates, "listDestinations").Items).OrderBy(t => t));
+
+                    // A pull server's encoder address that is no local interface's stays as typed.
+                    ((HelixPullDestination)(output.SelectedDestination = output.Destinations[3])).EncoderAddress = "encoder-host";
+                    OutputTab.Answer(dialog => OutputTab.Press(OutputTab.Get<Control>(dialog, "VisibleChild"), "buttonOK"));
+                    OutputTab.Call(Tab, "buttonEditDestination_Click", null, EventArgs.Empty);
+                    Assert.Equal("encoder-host", ((HelixPullDestination)output.Destinations[3]).EncoderAddress);
                 }
                 finally
                 {

@@ -213,6 +213,7 @@ namespace producergui.Tests
                     Gui.Answer(DialogResult.OK);
                     Click("buttonSaveOutputSettings_Click");
                     Assert.True(File.Exists(file));
+                    Assert.Contains("Name=\"Test preset" + NewMainForm.User_Defined_Audience + "\"", File.ReadAllText(file));
                     Assert.Contains("Test preset", Items("comboBoxOutputPreset"));
 
                     Field<ComboBox>("comboBoxAudioAvgBitrate").SelectedItem = "32";
