@@ -60,6 +60,9 @@ namespace classic.Tests
                 // The log's rows can be selected once the tab that holds it has been shown.
                 Classic.Field<TabControl>("TabControl").SelectedIndex = 2;
                 ListView log = InputWidgets.Get<ListView>(Monitor, "listviewLog");
+                // Earlier steps' messages reach the log through the engine's event queue, which
+                // is emptied before the log is cleared.
+                Assert.True(Classic.PumpUntil(() => EncoderControl.Instance.EventQueue.Count == 0));
                 InputWidgets.Call(Monitor, "buttonClearLog_Click", null, EventArgs.Empty);
                 InputWidgets.Type(InputWidgets.Rows[0], "missing.mp4");
                 Assert.True(Classic.PumpUntil(() => log.Items.Count == 2));
